@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+using RALTABEX.Xamarin.WordSearch.Configurations;
+
+namespace RALTABEX.Xamarin.WordSearch.Controls
+{
+    /// <summary>
+    /// Adds no members to Button; any behaviour comes from code that targets this type.
+    /// </summary>
+    public class ConsistentFontSizeButton : Button
+    {
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Globalization;
+using RALTABEX.Xamarin.WordSearch.ViewModels;
+using Xamarin.Forms;
+
+namespace RALTABEX.Xamarin.WordSearch.Converters
+{
+    internal class GameGridHeightValueConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (value != null && value is double widthRequest)
+            {
+                if(parameter != null && parameter is View viewParam &&
+                   viewParam.BindingContext != null && viewParam.BindingContext is BoardGridViewModel boardGridVM)
+                {
+                    var boardViewModel = boardGridVM.Cells;
+                    var lenght1Count = boardViewModel.GetUpperBound(0) + 1;
+                    var lenght2Count = boardViewModel.GetUpperBound(1) + 1;
+
+                    return widthRequest / (float)lenght1Count * lenght2Count;
+                }
+            }
+
+            return 200;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

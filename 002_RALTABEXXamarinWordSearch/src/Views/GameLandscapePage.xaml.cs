@@ -1,0 +1,15 @@
+using RALTABEX.Xamarin.WordSearch.Controls;
+using RALTABEX.Xamarin.WordSearch.ViewModels;
+using Xamarin.Forms.Xaml;
+
+namespace RALTABEX.Xamarin.WordSearch.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class GameLandscapePage : WSContentPageBase
+    {
+        public GameLandscapePage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using RALTABEX.Core.MVVM.Xamarin.Factories;
+using RALTABEX.Core.Xamarin.Ads;
+using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
+using RALTABEX.Sudoku.Core.Enums;
+using RALTABEX.Sudoku.Core.Services.Interfaces;
+using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
+
+namespace RALTABEX.PuzzleSudoku.ViewModels
+{
+    public class HardGameViewModel : GameViewModel
+    {
+        public HardGameViewModel(
+            IViewModelFactory viewModelFactory,
+            INavigationService navigationService,
+            ISavedGamesService savedGamesService,
+            ILoggerService loggerService,
+            ILeaderboardService leaderBoardService,
+            IViewFactory viewFactory,
+            IResourceReaderService resourceReaderService,
+            IToast toast,
+            IAdsService adsService) : base(viewModelFactory, navigationService, savedGamesService, loggerService,
+            leaderBoardService, viewFactory, resourceReaderService, toast, adsService)
+        {
+        }
+
+        public override Difficulty Difficulty => Difficulty.Hard;
+
+        protected override string LeaderboardCode => "YOUR_HARD_LEADERBOARD_ID";
+    }
+}

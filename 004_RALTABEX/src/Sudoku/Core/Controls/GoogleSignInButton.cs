@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace RALTABEX.Sudoku.Core.Controls
+{
+    public class GoogleSignInButton : View
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace RALTABEX.Core.IoC.Enums
+{
+    public enum LifeCycle
+    {
+        Singleton, Transient
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace RALTABEX.Core.IoC.Exceptions
+{
+    public class PublicConstructorNotFoundException : Exception
+    {
+        public PublicConstructorNotFoundException(string message) : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace RALTABEX.Core.IoC.Exceptions
+{
+    public class TypeNotRegisteredException : Exception
+    {
+        public TypeNotRegisteredException(string message) : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace RALTABEX.Core.MVVM.Xamarin.Factories
+{
+    public interface IViewFactory
+    {
+        T Create<T>() where T : ContentPage;
+    }
+}
