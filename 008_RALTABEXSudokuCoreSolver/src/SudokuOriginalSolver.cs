@@ -72,7 +72,7 @@ namespace RALTABEX.Sudoku.Core.Solver
                     if (_sudoku[x, y] > 0)
                     {
                         _aids[x, y] = 1 << (_sudoku[x, y] - 1);
-                        anti = ((1 << 9) - (1 << (_sudoku[x, y] - 1)));
+                        anti = ((1 << 9) - 1) & ~(1 << (_sudoku[x, y] - 1));
 
                         square_x = y / 3;
                         square_y = x / 3;
