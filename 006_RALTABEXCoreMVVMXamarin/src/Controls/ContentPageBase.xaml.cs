@@ -1,3 +1,4 @@
+using System;
 using Xamarin.Forms.Xaml;
 using RALTABEX.Core.MVVM.Xamarin.Behaviors;
 
@@ -13,6 +14,14 @@ namespace RALTABEX.Core.MVVM.Xamarin.Controls
         public ContentPageBase()
         {
             InitializeComponent();
+        }
+
+        public event EventHandler BackButtonPressed;
+
+        protected override bool OnBackButtonPressed()
+        {
+            BackButtonPressed?.Invoke(this, EventArgs.Empty);
+            return base.OnBackButtonPressed();
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using RALTABEX.Core.MVVM.Xamarin.Extensions;
 using RALTABEX.Core.IoC;
 using RALTABEX.Core.IoC.Interfaces;
 
