@@ -50,6 +50,11 @@ namespace RALTABEX.Core.MVVM
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
+        protected void NotifyAllPropertiesChanged()
+        {
+            NotifyPropertyChanged(string.Empty);
+        }
+
         protected bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value))

@@ -1,12 +1,9 @@
-using static RALTABEX.PuzzleSudoku.Core.Configurations.ConstantsManager;
 using RALTABEX.Core.IoC;
 using RALTABEX.Core.MVVM;
 using RALTABEX.Core;
 using RALTABEX.Core.Xamarin.Ads;
 using RALTABEX.PuzzleSudoku.ViewModels;
 using RALTABEX.Sudoku.Core.Controls;
-using RALTABEX.Sudoku.Core.XamarinUIServices;
-using RALTABEX.Sudoku.Core.XamarinUIServices.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

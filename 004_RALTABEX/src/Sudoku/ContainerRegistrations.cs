@@ -38,15 +38,15 @@ namespace RALTABEX.Sudoku
 
             RegisterServices(container);
             RegisterViewModels(container);
-            container.Register<ISudokuProvider, SudokuProvider>(LifeCycle.SingleInstance);
-            container.Register<ISudokuSolver, SudokuSolver>(LifeCycle.SingleInstance);
-            container.Register<IValidator, Validator>(LifeCycle.SingleInstance);
-            container.Register<IViewModelFactory, ViewModelFactory>(LifeCycle.SingleInstance);
-            container.Register<IViewFactory, ViewFactory>(LifeCycle.SingleInstance);
-            container.Register<IConfiguration, Configuration>(LifeCycle.SingleInstance);
-            container.Register<ISavedGameRepository, SavedGameRepository>(LifeCycle.SingleInstance);
-            container.Register<IGameViewModelFactory, GameViewModelFactory>(LifeCycle.SingleInstance);
-            container.Register<ILoggerService, EmptyLogger>(LifeCycle.SingleInstance);
+            container.Register<ISudokuProvider, SudokuProvider>(LifeCycle.Singleton);
+            container.Register<ISudokuSolver, SudokuSolver>(LifeCycle.Singleton);
+            container.Register<IValidator, Validator>(LifeCycle.Singleton);
+            container.Register<IViewModelFactory, ViewModelFactory>(LifeCycle.Singleton);
+            container.Register<IViewFactory, ViewFactory>(LifeCycle.Singleton);
+            container.Register<IConfiguration, Configuration>(LifeCycle.Singleton);
+            container.Register<ISavedGameRepository, SavedGameRepository>(LifeCycle.Singleton);
+            container.Register<IGameViewModelFactory, GameViewModelFactory>(LifeCycle.Singleton);
+            container.Register<ILoggerService, EmptyLogger>(LifeCycle.Singleton);
 
             RegisterViews(container);
             return container;
@@ -64,17 +64,17 @@ namespace RALTABEX.Sudoku
 
         private void RegisterServices(IContainer container)
         {
-            container.Register<IFileOperations, FileOperations>(LifeCycle.SingleInstance);
-            container.Register<IPreferences, Preferences>(LifeCycle.SingleInstance);
-            container.Register<IUndoService, UndoService>(LifeCycle.SingleInstance);
-            container.Register<IThemeService, ThemeService>(LifeCycle.SingleInstance);
-            container.Register<ISavedGameConverter, SavedGameConverter>(LifeCycle.SingleInstance);
-            container.Register<ISavedGamesService, SavedGamesService>(LifeCycle.SingleInstance);
-            container.Register<IResourceReaderService, ResourceReaderService>(LifeCycle.SingleInstance);
-            container.Register<INavigationService, NavigationService>(LifeCycle.SingleInstance);
-            container.Register<ICommonSudokuOperationsService, CommonSudokuOperationsService>(LifeCycle.SingleInstance);
-            container.Register<ITimeLocalizationService, TimeLocalizationService>(LifeCycle.SingleInstance);
-            container.Register<IAdsConsentService, AdsConsentService>(LifeCycle.SingleInstance);
+            container.Register<IFileOperations, FileOperations>(LifeCycle.Singleton);
+            container.Register<IPreferences, Preferences>(LifeCycle.Singleton);
+            container.Register<IUndoService, UndoService>(LifeCycle.Singleton);
+            container.Register<IThemeService, ThemeService>(LifeCycle.Singleton);
+            container.Register<ISavedGameConverter, SavedGameConverter>(LifeCycle.Singleton);
+            container.Register<ISavedGamesService, SavedGamesService>(LifeCycle.Singleton);
+            container.Register<IResourceReaderService, ResourceReaderService>(LifeCycle.Singleton);
+            container.Register<INavigationService, NavigationService>(LifeCycle.Singleton);
+            container.Register<ICommonSudokuOperationsService, CommonSudokuOperationsService>(LifeCycle.Singleton);
+            container.Register<ITimeLocalizationService, TimeLocalizationService>(LifeCycle.Singleton);
+            container.Register<IAdsConsentService, AdsConsentService>(LifeCycle.Singleton);
 
             var toast = DependencyService.Get<IToast>(DependencyFetchTarget.GlobalInstance);
             container.RegisterInstance<IToast>(toast);
@@ -92,7 +92,7 @@ namespace RALTABEX.Sudoku
 
             container.RegisterInstance<IAdsService>(adsService);
 
-            container.Register<IPreferencesService, PreferencesServices>(LifeCycle.SingleInstance);
+            container.Register<IPreferencesService, PreferencesServices>(LifeCycle.Singleton);
 
             if (platformSpecificConfiguration.CanUseGoogleServices)
             {
@@ -100,7 +100,7 @@ namespace RALTABEX.Sudoku
             }
             else
             {
-                container.Register<ILeaderboardService, NoGoogleApiLeaderboardService>(LifeCycle.SingleInstance);
+                container.Register<ILeaderboardService, NoGoogleApiLeaderboardService>(LifeCycle.Singleton);
             }
 
         }

@@ -225,7 +225,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
             else
             {
                 MultiselectObject.SelectedControlPanelNumber = (ControlPanelNumberGridModel)sender;
-                MultiselectObject.Mode = MultiselectObject.IsInHintMode ? SelectionModeEnum.Hint : SelectionModeEnum.Delete;
+                MultiselectObject.Mode = MultiselectObject.IsInHintMode ? SelectionModeEnum.MultiHint : SelectionModeEnum.MultiNumber;
             }
             NotifyMultiselectObjectProperties();
         }

@@ -1,4 +1,5 @@
 using RALTABEX.Core.MVVM;
+using RALTABEX.Sudoku.Core.Configurations;
 using RALTABEX.Sudoku.Core.CustomEventArgs;
 using Xamarin.Forms;
 
@@ -28,11 +29,11 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
                 if (Set(ref _isHintFilled, value))
                 {
                     MessagingCenter.Instance.Unsubscribe<ControlPanelViewModel, NumberOfOccuranceChangedEventArgs>(
-                        this,nameof(ViewModels.ControlPanelViewModel.NumberOfOccuranceChanged)); 
+                        this,Messages.NumberOfOccuranceChanged); 
                     if (value)
                     {
                         MessagingCenter.Instance.Subscribe<ControlPanelViewModel, NumberOfOccuranceChangedEventArgs>(
-                            this, nameof(ViewModels.ControlPanelViewModel.NumberOfOccuranceChanged),
+                            this, Messages.NumberOfOccuranceChanged,
                             (sender, args) =>
                             {
                                 OnNumberOfOccuranceChanged(sender, args);

@@ -84,7 +84,7 @@ namespace RALTABEX.Sudoku.Helpers
         {
             if (!IsInMultiselectMode)
             {
-                Mode = Mode == SelectionModeEnum.Selection ? SelectionModeEnum.Hint : SelectionModeEnum.Selection;
+                Mode = Mode == SelectionModeEnum.Normal ? SelectionModeEnum.Hint : SelectionModeEnum.Normal;
             }
             else
             {
@@ -98,7 +98,7 @@ namespace RALTABEX.Sudoku.Helpers
         /// </summary>
         public void SwitchDeleteMode()
         {
-            Mode = IsInDeleteMode ? SelectionModeEnum.Selection : SelectionModeEnum.Delete;
+            Mode = IsInDeleteMode ? SelectionModeEnum.Normal : SelectionModeEnum.Delete;
         }
     }
 }

@@ -1,0 +1,10 @@
+namespace RALTABEX.Sudoku.Core.Configurations
+{
+    public interface IConfiguration
+    {
+    }
+
+    public class Configuration : IConfiguration
+    {
+    }
+}

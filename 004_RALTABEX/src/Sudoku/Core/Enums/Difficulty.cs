@@ -1,0 +1,10 @@
+namespace RALTABEX.Sudoku.Core.Enums
+{
+    public enum Difficulty
+    {
+        Easy,
+        Medium,
+        Hard,
+        Expert
+    }
+}
