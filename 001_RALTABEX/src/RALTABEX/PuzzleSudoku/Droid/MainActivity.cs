@@ -4,7 +4,11 @@ using Android.Gms.Ads;
 using Android.Runtime;
 using Android.OS;
 using RALTABEX.PuzzleSudoku;
-using RALTABEX.Sudoku.Android.Core.Base;
+using RALTABEX.PuzzleSudoku.Droid.Services;
+using RALTABEX.Sudoku.Core.Services.Interfaces;
+using RALTABEX.Xamarin.Android.Core;
+using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
+using Xamarin.Forms;
 using Xamarin.Essentials;
 using Xamarin.Forms.Platform.Android;
 
@@ -24,8 +28,8 @@ namespace RALTABEX.PuzzleSudoku.Droid
 
             this.Window.SetFlags(global::Android.Views.WindowManagerFlags.Secure, global::Android.Views.WindowManagerFlags.Secure);
 
-            Xamarin.Forms.Forms.Init(this, savedInstanceState);
-            Xamarin.Essentials.Platform.Init(this, savedInstanceState);
+            global::Xamarin.Forms.Forms.Init(this, savedInstanceState);
+            global::Xamarin.Essentials.Platform.Init(this, savedInstanceState);
 
             Rg.Plugins.Popup.Popup.Init(this);
 
@@ -34,11 +38,15 @@ namespace RALTABEX.PuzzleSudoku.Droid
 
             FFImageLoading.Forms.Platform.CachedImageRenderer.Init(true);
 
+            DependencyService.RegisterSingleton<IPlatformSpecificConfiguration>(new PlatformSpecificConfiguration());
+            DependencyService.RegisterSingleton<IToast>(new AndroidToast());
+            DependencyService.RegisterSingleton<ILeaderboardService>(new GooglePlayGames.PlayGamesLeaderboardService());
+
             LoadApplication(new App());
         }
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Android.Content.PM.Permission[] grantResults)
         {
-            Xamarin.Essentials.Platform.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+            global::Xamarin.Essentials.Platform.OnRequestPermissionsResult(requestCode, permissions, grantResults);
 
             base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
         }

@@ -1,0 +1,40 @@
+using System;
+using System.Linq;
+using AndroidHost;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace RALTABEX.Tests
+{
+    /// <summary>Starts an app as the host does and acts on it as a user would.</summary>
+    public class AppDriver
+    {
+        public static AppDriver Start(string app)
+        {
+            AndroidDevice.Launch(app);
+            var driver = new AppDriver();
+            driver.Settle();
+            return driver;
+        }
+
+        public HeadlessPlatform Platform => HeadlessPlatform.Current;
+
+        /// <summary>The popup on top, else the page on screen.</summary>
+        public Page Screen => (Page)PopupNavigation.Instance.PopupStack.LastOrDefault() ?? Platform.VisiblePage;
+
+        /// <summary>Lets the main thread run until the app is idle.</summary>
+        public void Settle(int milliseconds = 300) => Platform.RunUntil(() => false, TimeSpan.FromMilliseconds(milliseconds));
+
+        public T Find<T>(Func<T, bool> match = null) where T : Element =>
+            Screen.Descendants().OfType<T>().First(e => match == null || match(e));
+
+        public void Tap(View view)
+        {
+            Platform.Tap(view);
+            Settle();
+        }
+
+        public void TapButton(string text) => Tap(Find<Button>(b => b.Text == text));
+    }
+}
