@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using AndroidHost;
+using FFImageLoading.Forms;
+using FFImageLoading.Svg.Forms;
+using MultiGestureViewPlugin;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -36,5 +39,20 @@ namespace RALTABEX.Tests
         }
 
         public void TapButton(string text) => Tap(Find<Button>(b => b.Text == text));
+
+        /// <summary>Taps the icon showing the named image: its view with a tap recognizer or gestures.</summary>
+        public void TapImage(string name, bool longPress = false)
+        {
+            Element e = Find<SvgCachedImage>(i => i.IsVisible &&
+                ((i.Source as EmbeddedResourceImageSource)?.Uri ?? (i.Source as UriImageSource)?.Uri)?.OriginalString.EndsWith("." + name) == true);
+            while (!(e is MultiGestureView) && !(e is View v && v.GestureRecognizers.Any()))
+                e = e.Parent;
+            if (e is MultiGestureView gestures)
+            {
+                if (longPress) gestures.SendLongPressed(); else gestures.SendTapped();
+                Settle();
+            }
+            else Tap((View)e);
+        }
     }
 }

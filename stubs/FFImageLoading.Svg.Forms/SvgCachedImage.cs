@@ -1,6 +1,6 @@
-// Stand-in for FFImageLoading.Svg.Forms, which is not served here: SvgCachedImage holds its source,
-// and a "resource://NAME" source opens the embedded resource NAME from the app's assemblies, as the
-// library's loader does. Drawing the SVG is the renderer's work, and no renderer runs here.
+// Stand-in for FFImageLoading.Svg.Forms, which is not served here: SvgCachedImage holds its source;
+// a "resource://NAME" source names the embedded resource NAME, which must be in one of the app's
+// assemblies, as the library's loader finds it. Drawing the SVG is the renderer's work, and no renderer runs here.
 using System;
 using System.IO;
 using System.Linq;
@@ -8,27 +8,29 @@ using Xamarin.Forms;
 
 namespace FFImageLoading.Forms
 {
-    public class ImageSourceConverter : TypeConverter
+    /// <summary>An image embedded in one of the app's assemblies, named by a resource:// uri.</summary>
+    public class EmbeddedResourceImageSource : ImageSource
     {
-        const string ResourceScheme = "resource://";
-
-        public override object ConvertFromInvariantString(string text)
+        public EmbeddedResourceImageSource(Uri uri)
         {
-            if (text == null || !text.StartsWith(ResourceScheme))
-                return new Xamarin.Forms.ImageSourceConverter().ConvertFromInvariantString(text);
-            var name = text.Substring(ResourceScheme.Length);
-            return ImageSource.FromStream(() => OpenResource(name));
+            Uri = uri;
         }
 
-        public static Stream OpenResource(string name)
+        public Uri Uri { get; }
+
+        public string ResourceName => Uri.OriginalString.Substring("resource://".Length);
+    }
+
+    public class ImageSourceConverter : TypeConverter
+    {
+        public override object ConvertFromInvariantString(string text)
         {
-            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
-            {
-                var stream = assembly.GetManifestResourceStream(name);
-                if (stream != null)
-                    return stream;
-            }
-            throw new FileNotFoundException("No embedded resource " + name, name);
+            if (text == null || !text.StartsWith("resource://"))
+                return new Xamarin.Forms.ImageSourceConverter().ConvertFromInvariantString(text);
+            var source = new EmbeddedResourceImageSource(new Uri(text));
+            if (!AppDomain.CurrentDomain.GetAssemblies().Any(a => !a.IsDynamic && a.GetManifestResourceInfo(source.ResourceName) != null))
+                throw new FileNotFoundException("No embedded resource " + source.ResourceName, source.ResourceName);
+            return source;
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Xamarin.Forms.Platform.Android
         public void QuitApplication() => _p.QuitRequested = true;
         public Color GetNamedColor(string name) => Color.Default;
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => Task.FromResult<Stream>(null);
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("No isolated storage headless");
+        public IIsolatedStorageFile GetUserStoreForApplication() => new FolderStorage(Path.Combine(Path.GetTempPath(), "xamarin-forms-store"));
         public string GetMD5Hash(string input) => GetHash(input);
 
         public string GetHash(string input)
@@ -78,6 +78,20 @@ namespace Xamarin.Forms.Platform.Android
             if (view is Entry) size = new Size(size.Width, Math.Max(size.Height, 48));
             return new SizeRequest(size, new Size(Math.Min(size.Width, charWidth), lineHeight));
         }
+    }
+
+    /// <summary>The app's isolated storage (UriImageSource's cache), kept in a folder.</summary>
+    sealed class FolderStorage : IIsolatedStorageFile
+    {
+        readonly string _root;
+        public FolderStorage(string root) { _root = root; }
+        string Full(string path) => Path.Combine(_root, path);
+        public Task CreateDirectoryAsync(string path) { Directory.CreateDirectory(Full(path)); return Task.CompletedTask; }
+        public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+        public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+        public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => Task.FromResult<Stream>(File.Open(Full(path), mode, access));
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(File.Open(Full(path), mode, access, share));
     }
 
     /// <summary>Device.Info (AndroidDeviceInfo on a device).</summary>
