@@ -35,7 +35,17 @@ namespace RALTABEX.Tests
         public void Tap(View view)
         {
             Platform.Tap(view);
-            Settle();
+            Settle(40);
+        }
+
+        /// <summary>Items of a CollectionView on screen, as its renderer would create them.</summary>
+        public System.Collections.Generic.IReadOnlyList<View> Items() => Platform.RealizeItems(Find<CollectionView>());
+
+        /// <summary>Answers the alert on screen.</summary>
+        public void Answer(bool accept)
+        {
+            Platform.Alerts.Last().SetResult(accept);
+            Settle(100);
         }
 
         public void TapButton(string text) => Tap(Find<Button>(b => b.Text == text));
@@ -50,7 +60,7 @@ namespace RALTABEX.Tests
             if (e is MultiGestureView gestures)
             {
                 if (longPress) gestures.SendLongPressed(); else gestures.SendTapped();
-                Settle();
+                Settle(40);
             }
             else Tap((View)e);
         }

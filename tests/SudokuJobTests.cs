@@ -43,6 +43,7 @@ namespace RALTABEX.Tests
         static GameViewModel NewGame(AppDriver app, string difficulty)
         {
             app.TapButton(difficulty);
+            app.Settle(150);
             Assert.IsType<GameView>(app.Screen);
             return (GameViewModel)app.Screen.BindingContext;
         }
@@ -57,7 +58,7 @@ namespace RALTABEX.Tests
         static void Press(AppDriver app, int number, bool longPress = false)
         {
             if (longPress) Number(app, number).SendLongPressed(); else Number(app, number).SendTapped();
-            app.Settle();
+            app.Settle(10);
         }
 
         [Theory]
@@ -106,6 +107,143 @@ namespace RALTABEX.Tests
             }
             Assert.Equal(9, game.ControlPanel.ControlPanelNumbers[right - 1].Occurences);
             Assert.False(Number(app, right).IsEnabled);
+        }
+    
+        static CellGrid CellView(AppDriver app, int index) =>
+            app.Find<BoardView>(b => b.IsVisible).Children.OfType<CellGrid>().ElementAt(index);
+
+        [Fact]
+        public void SelectingACellHighlightsItsRowColumnAndSameNumbers()
+        {
+            var app = StartAnswered();
+            var game = NewGame(app, "Medium");
+            var selected = game.Board.Cells.First(c => c.IsOriginal && c.Index % 9 < 8);
+            var sameNumber = game.Board.Cells.First(c => c.Value == selected.Value && c != selected);
+            var elsewhere = game.Board.Cells.First(c => c.Index / 9 != selected.Index / 9 && c.Index % 9 != selected.Index % 9 && c.Value != selected.Value);
+
+            TapCell(app, selected.Index);
+
+            Assert.Same(selected, game.Board.SelectedCell);
+            Assert.Equal(App.ThemeService.GetBoardCellSelectedColor(), CellView(app, selected.Index).BackgroundColor);
+            Assert.Equal(App.ThemeService.GetBoardCellHighlightedBackgroundColor(), CellView(app, selected.Index + 1).BackgroundColor);
+            Assert.Equal(App.ThemeService.GetBoardCellDefaultBackgroundColor(), CellView(app, elsewhere.Index).BackgroundColor);
+            var sameColor = (Color)Application.Current.Resources["SameNumbersBackgroundColor"];
+            Assert.Equal(sameColor, CellView(app, sameNumber.Index).Children.OfType<Frame>().First().BackgroundColor);
+            Assert.NotEqual(sameColor, CellView(app, elsewhere.Index).Children.OfType<Frame>().First().BackgroundColor);
+        }
+
+        [Fact]
+        public void PencilHintsToggleAndHideWhenTheirNumberIsComplete()
+        {
+            var app = StartAnswered();
+            var game = NewGame(app, "Easy");
+            var solution = game.Board.Sudoku.SolvedGame;
+            int number = solution[game.Board.Cells.First(c => !c.IsOriginal).Index] - '0';
+            var hinted = game.Board.Cells.First(c => !c.IsOriginal && solution[c.Index] - '0' != number);
+
+            app.TapImage("baseline_create_black.svg");
+            Assert.True(game.ControlPanel.IsInHintMode);
+            TapCell(app, hinted.Index);
+            Press(app, number);
+            Press(app, 1);
+            Press(app, 1);
+            Assert.Equal(new[] { number }, hinted.Hints.Where(h => h.IsHintFilled).Select(h => h.Number));
+            Assert.True(hinted.Hints[number - 1].IsHintVisible);
+
+            app.TapImage("baseline_create_black.svg");
+            foreach (var cell in game.Board.Cells.Where(c => !c.IsOriginal && solution[c.Index] - '0' == number))
+            {
+                TapCell(app, cell.Index);
+                Press(app, number);
+            }
+            Assert.True(hinted.Hints[number - 1].IsHintFilled);
+            Assert.False(hinted.Hints[number - 1].IsHintVisible);
+        }
+
+        [Fact]
+        public void EraseClearsAValueOrTheHintsAndDeleteModeErasesEachTappedCell()
+        {
+            var app = StartAnswered();
+            var game = NewGame(app, "Easy");
+            var empty = game.Board.Cells.Where(c => !c.IsOriginal).Take(3).ToList();
+
+            TapCell(app, empty[0].Index);
+            Press(app, 5);
+            app.TapImage("outline_delete_black.svg");
+            Assert.Equal(0, empty[0].Value);
+
+            app.TapImage("baseline_create_black.svg");
+            TapCell(app, empty[1].Index);
+            Press(app, 2);
+            Press(app, 3);
+            app.TapImage("baseline_create_black.svg");
+            app.TapImage("outline_delete_black.svg");
+            Assert.False(empty[1].IsAnyHintFilled());
+
+            TapCell(app, empty[1].Index);
+            Press(app, 4);
+            TapCell(app, empty[2].Index);
+            Press(app, 6);
+            app.TapImage("outline_delete_black.svg", longPress: true);
+            Assert.True(game.ControlPanel.IsInDeleteMode);
+            TapCell(app, empty[1].Index);
+            TapCell(app, empty[2].Index);
+            Assert.Equal(0, empty[1].Value);
+            Assert.Equal(0, empty[2].Value);
+            app.TapImage("outline_delete_black.svg");
+            Assert.False(game.ControlPanel.IsInDeleteMode);
+        }
+
+        [Fact]
+        public void LongPressedNumberGoesIntoEveryTappedCellUntilTheModeEnds()
+        {
+            var app = StartAnswered();
+            var game = NewGame(app, "Easy");
+            var empty = game.Board.Cells.Where(c => !c.IsOriginal).Take(4).ToList();
+
+            Press(app, 7, longPress: true);
+            Assert.Equal(SelectionModeEnum.MultiNumber, empty[0].MultiselectObject.Mode);
+            Assert.False(Number(app, 3).IsEnabled);
+            TapCell(app, empty[0].Index);
+            TapCell(app, empty[1].Index);
+            Assert.Equal(7, empty[0].Value);
+            Assert.Equal(7, empty[1].Value);
+
+            Press(app, 7, longPress: true);
+            TapCell(app, empty[2].Index);
+            Assert.Equal(0, empty[2].Value);
+
+            app.TapImage("baseline_create_black.svg");
+            Press(app, 2, longPress: true);
+            Assert.Equal(SelectionModeEnum.MultiHint, empty[0].MultiselectObject.Mode);
+            TapCell(app, empty[2].Index);
+            TapCell(app, empty[3].Index);
+            Assert.True(empty[2].Hints[1].IsHintFilled);
+            Assert.True(empty[3].Hints[1].IsHintFilled);
+        }
+
+        [Fact]
+        public void UndoRestoresTheLastChangeAndGreysWhenNothingIsLeft()
+        {
+            var app = StartAnswered();
+            var game = NewGame(app, "Easy");
+            var cell = game.Board.Cells.First(c => !c.IsOriginal);
+            Assert.True(game.ControlPanel.IsUndoStackEmpty);
+
+            TapCell(app, cell.Index);
+            Press(app, 3);
+            Press(app, 8);
+            app.TapImage("baseline_create_black.svg");
+            app.TapImage("outline_delete_black.svg");
+            Assert.False(game.ControlPanel.IsUndoStackEmpty);
+
+            app.TapImage("outline_undo_black.svg");
+            Assert.Equal(8, cell.Value);
+            app.TapImage("outline_undo_black.svg");
+            Assert.Equal(3, cell.Value);
+            app.TapImage("outline_undo_black.svg");
+            Assert.Equal(0, cell.Value);
+            Assert.True(game.ControlPanel.IsUndoStackEmpty);
         }
     }
 }
