@@ -7,6 +7,7 @@ using MultiGestureViewPlugin;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using Xunit;
 
 namespace RALTABEX.Tests
 {
@@ -28,6 +29,13 @@ namespace RALTABEX.Tests
 
         /// <summary>Lets the main thread run until the app is idle.</summary>
         public void Settle(int milliseconds = 300) => Platform.RunUntil(() => false, TimeSpan.FromMilliseconds(milliseconds));
+
+        /// <summary>Lets the main thread run until a page of type T is on screen.</summary>
+        public T WaitFor<T>() where T : Page
+        {
+            Platform.RunUntil(() => Screen is T, TimeSpan.FromSeconds(10));
+            return Assert.IsType<T>(Screen);
+        }
 
         public T Find<T>(Func<T, bool> match = null) where T : Element =>
             Screen.Descendants().OfType<T>().First(e => match == null || match(e));

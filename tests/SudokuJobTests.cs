@@ -8,6 +8,9 @@ using RALTABEX.Sudoku.Core.Enums;
 using RALTABEX.Sudoku.Views;
 using MultiGestureViewPlugin;
 using Xamarin.Forms;
+using Android.Widget;
+using GooglePlayGames;
+using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using Xunit;
 
 namespace RALTABEX.Tests
@@ -43,9 +46,7 @@ namespace RALTABEX.Tests
         static GameViewModel NewGame(AppDriver app, string difficulty)
         {
             app.TapButton(difficulty);
-            app.Settle(150);
-            Assert.IsType<GameView>(app.Screen);
-            return (GameViewModel)app.Screen.BindingContext;
+            return (GameViewModel)app.WaitFor<GameView>().BindingContext;
         }
 
         static void TapCell(AppDriver app, int index) =>
@@ -244,6 +245,143 @@ namespace RALTABEX.Tests
             app.TapImage("outline_undo_black.svg");
             Assert.Equal(0, cell.Value);
             Assert.True(game.ControlPanel.IsUndoStackEmpty);
+        }
+    
+        static void GoBack(AppDriver app)
+        {
+            Application.Current.Resources.TryGetValue("TitleBarFrame", out var style);
+            app.Tap(app.Find<Frame>(f => f.Style == style));
+            app.Settle(100);
+        }
+
+        [Fact]
+        public void PauseStopsTheTimerAndPlayResumesIt()
+        {
+            var app = StartAnswered();
+            var game = NewGame(app, "Hard");
+
+            app.TapImage("baseline_pause_white.svg");
+            Assert.IsType<PauseView>(app.Screen);
+            Assert.True(game.IsPause);
+            var paused = game.TotalTime;
+            app.Settle(1300);
+            Assert.Equal(paused, game.TotalTime);
+
+            app.TapImage("outline_play_circle_filled_black.svg");
+            app.Settle(1300);
+            Assert.IsType<GameView>(app.Screen);
+            Assert.True(game.IsPlaying);
+            Assert.True(game.TotalTime > paused);
+        }
+
+        [Fact]
+        public void SavedGamesAreListedNewestFirstResumedAndDeletedAfterARestart()
+        {
+            var app = StartAnswered();
+            var first = NewGame(app, "Easy");
+            var cell = first.Board.Cells.First(c => !c.IsOriginal);
+            var hinted = first.Board.Cells.Last(c => !c.IsOriginal);
+            TapCell(app, cell.Index);
+            Press(app, 6);
+            app.TapImage("baseline_create_black.svg");
+            TapCell(app, hinted.Index);
+            Press(app, 4);
+            first.TotalTime = TimeSpan.FromMinutes(3);
+            GoBack(app);
+            Assert.IsType<MainPage>(app.Screen);
+            Assert.Equal("Game saved", Toast.Shown.Last());
+            NewGame(app, "Hard");
+            GoBack(app);
+
+            app = AppDriver.Start("sudoku");
+            app.TapButton("Saved games");
+            app.WaitFor<SavedGamesView>();
+            var items = app.Items();
+            Assert.Equal(new[] { "Hard", "Easy" }, items.Select(i => i.Descendants().OfType<Label>().First().Text));
+
+            app.Tap(items[1].Descendants().OfType<Grid>().First());
+            var resumed = (GameViewModel)app.WaitFor<GameView>().BindingContext;
+            Assert.Equal(Difficulty.Easy, resumed.Difficulty);
+            Assert.Equal(6, resumed.Board.Cells[cell.Index].Value);
+            Assert.True(resumed.Board.Cells[hinted.Index].Hints[3].IsHintFilled);
+            Assert.True(resumed.TotalTime >= TimeSpan.FromMinutes(3));
+            Assert.Equal(first.Board.Sudoku.SolvedGame, resumed.Board.Sudoku.SolvedGame);
+
+            GoBack(app);
+            app.TapButton("Saved games");
+            app.WaitFor<SavedGamesView>();
+            app.Tap(app.Items()[1].Descendants().OfType<FFImageLoading.Svg.Forms.SvgCachedImage>().Last());
+            app.Answer(false);
+            Assert.Equal(2, app.Items().Count);
+            app.Tap(app.Items()[1].Descendants().OfType<FFImageLoading.Svg.Forms.SvgCachedImage>().Last());
+            app.Answer(true);
+            Assert.Single(app.Items());
+            GoBack(app);
+            app.WaitFor<MainPage>();
+        }
+
+        /// <summary>Fills the empty cells with the solution, the last two swapped when asked.</summary>
+        static void FillBoard(AppDriver app, GameViewModel game, bool swapLastTwo = false)
+        {
+            var solution = game.Board.Sudoku.SolvedGame;
+            var empty = game.Board.Cells.Where(c => !c.IsOriginal).OrderBy(c => solution[c.Index]).ToList();
+            var numbers = empty.Select(c => solution[c.Index] - '0').ToList();
+            if (swapLastTwo)
+                (numbers[numbers.Count - 1], numbers[0]) = (numbers[0], numbers[numbers.Count - 1]);
+            foreach (var i in Enumerable.Range(1, empty.Count - 1).Append(0))
+            {
+                TapCell(app, empty[i].Index);
+                Press(app, numbers[i]);
+            }
+            app.Settle(100);
+        }
+
+        [Fact]
+        public void FinishingCorrectlyEndsTheGameAndSubmitsTheScoreWhenSignedIn()
+        {
+            var app = StartAnswered();
+            app.TapImage("account_circle.svg");
+            app.Settle(200);
+            app.Tap(app.Find<RALTABEX.Sudoku.Core.Controls.GoogleSignInButton>());
+            GoBack(app);
+            var leaderboard = (PlayGamesLeaderboardService)DependencyService.Get<ILeaderboardService>(DependencyFetchTarget.GlobalInstance);
+            var game = NewGame(app, "Easy");
+            GoBack(app);
+            app.TapButton("Saved games");
+            app.WaitFor<SavedGamesView>();
+            app.Tap(app.Items()[0].Descendants().OfType<Grid>().First());
+            game = (GameViewModel)app.WaitFor<GameView>().BindingContext;
+            game.TotalTime = TimeSpan.FromSeconds(95);
+
+            FillBoard(app, game);
+
+            var end = (EndGameViewModel)app.WaitFor<EndGameView>().BindingContext;
+            Assert.True(end.TotalTime >= TimeSpan.FromSeconds(95));
+            Assert.Contains(app.Screen.Descendants().OfType<Label>(), l => l.FormattedText?.ToString() == $"Your time: {end.TotalTime:mm\\:ss}");
+            Assert.True(leaderboard.Scores["EASY_LEADERBOARD_ID"] >= 95000);
+            app.TapImage("trophy_white.svg");
+            Assert.Equal("EASY_LEADERBOARD_ID", leaderboard.Shown.Last());
+            app.TapButton("Ok");
+            app.WaitFor<MainPage>();
+            app.TapButton("Saved games");
+            app.WaitFor<SavedGamesView>();
+            Assert.Empty(app.Items());
+        }
+
+        [Fact]
+        public void FinishingWithErrorsDisablesThePanelAndMarksTheWrongCells()
+        {
+            var app = StartAnswered();
+            var game = NewGame(app, "Easy");
+            var solution = game.Board.Sudoku.SolvedGame;
+            var swapped = game.Board.Cells.Where(c => !c.IsOriginal).OrderBy(c => solution[c.Index]).ToList();
+
+            FillBoard(app, game, swapLastTwo: true);
+
+            Assert.IsType<GameView>(app.Screen);
+            Assert.False(game.ControlPanel.IsEnabled);
+            Assert.False(app.Find<ControlPanelPortraitView>().IsEnabled);
+            Assert.Equal(new[] { swapped.First().Index, swapped.Last().Index }.OrderBy(i => i), game.Board.Cells.Where(c => c.HasError).Select(c => c.Index));
         }
     }
 }
