@@ -8,6 +8,13 @@ using RALTABEX.Sudoku.Core.Enums;
 using RALTABEX.Sudoku.Views;
 using MultiGestureViewPlugin;
 using Xamarin.Forms;
+using System.Globalization;
+using Rg.Plugins.Popup.Services;
+using RALTABEX.Core.Xamarin.Ads;
+using RALTABEX.Core.Xamarin.Ads.Controls;
+using RALTABEX.Sudoku.Core.ResourceDictionaries;
+using RALTABEX.Sudoku.Views.SubViews;
+using Xamarin.Essentials;
 using Android.Widget;
 using GooglePlayGames;
 using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
@@ -29,8 +36,16 @@ namespace RALTABEX.Tests
             Assert.IsType<MainViewModel>(app.Platform.VisiblePage.BindingContext);
             Assert.IsType<AdsConsentPage>(app.Screen);
 
+            foreach (var link in app.Screen.Descendants().OfType<Label>().SelectMany(l => l.FormattedText?.Spans ?? Enumerable.Empty<Span>()))
+                foreach (var tap in link.GestureRecognizers.OfType<TapGestureRecognizer>())
+                    tap.SendTapped(null);
+            app.Settle(50);
+            Assert.Contains("http://www.samplestudio.example/appterms/sudoku-terms-and-conditions.html", Launcher.Opened);
+            Assert.Contains("http://www.samplestudio.example/privacypolicies/sudoku-free-privacy-policy.html", Launcher.Opened);
+
             app.TapButton("No, see ads that are less relevant");
             Assert.IsType<MainPage>(app.Screen);
+            Assert.False(app.Find<AdView>().PersonalizedAds);
 
             var restarted = AppDriver.Start("sudoku");
             Assert.IsType<MainPage>(restarted.Screen);
@@ -249,8 +264,8 @@ namespace RALTABEX.Tests
     
         static void GoBack(AppDriver app)
         {
-            Application.Current.Resources.TryGetValue("TitleBarFrame", out var style);
-            app.Tap(app.Find<Frame>(f => f.Style == style));
+            var goBack = app.Screen.BindingContext.GetType().GetProperty("GoBackCommand").GetValue(app.Screen.BindingContext);
+            app.Tap(app.Find<Frame>(f => f.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command == goBack)));
             app.Settle(100);
         }
 
@@ -382,6 +397,109 @@ namespace RALTABEX.Tests
             Assert.False(game.ControlPanel.IsEnabled);
             Assert.False(app.Find<ControlPanelPortraitView>().IsEnabled);
             Assert.Equal(new[] { swapped.First().Index, swapped.Last().Index }.OrderBy(i => i), game.Board.Cells.Where(c => c.HasError).Select(c => c.Index));
+        }
+    
+        static SettingsView OpenSettings(AppDriver app)
+        {
+            app.TapImage("baseline_settings_white.svg");
+            return app.WaitFor<SettingsView>();
+        }
+
+        [Fact]
+        public void SettingsApplyTheThemeNowAndAtTheNextStartAndOfferPrivacyShareAndMoreGames()
+        {
+            var app = StartAnswered();
+            Assert.IsType<DailyThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
+            var settings = OpenSettings(app);
+
+            var picker = settings.Descendants().OfType<Picker>().Single();
+            picker.SelectedIndex = picker.Items.IndexOf("Dark");
+            Assert.IsType<NightThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
+
+            app.Tap(settings.Descendants().OfType<Label>().First(l => l.Text == "Privacy policy").Parent.Parent as View);
+            Assert.IsType<AdsConsentSettingsPage>(app.Screen);
+            app.TapButton("Yes, continue to see relevant ads");
+            Assert.IsType<SettingsView>(app.Screen);
+
+            app.TapImage("share_white.svg");
+            Assert.Equal("https://play.google.com/store/apps/details?id=com.samplestudio.sudoku", Share.Requests.Last().Uri);
+            app.TapImage("game_controller_outline_white.svg");
+            Assert.Equal("https://play.google.com/store/apps/developer?id=Sample+Studio", Launcher.Opened.Last());
+            GoBack(app);
+            Assert.True(app.Find<AdView>().PersonalizedAds);
+
+            AppDriver.Start("sudoku");
+            Assert.IsType<NightThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
+        }
+
+        [Fact]
+        public void MainPageSharesSignsInAndShowsTheLeaderboardsOnceSignedIn()
+        {
+            var app = StartAnswered();
+            var main = (MainViewModel)app.Screen.BindingContext;
+            app.TapImage("share_white.svg");
+            Assert.Equal("Download the application from Google Play:", Share.Requests.Last().Text);
+            Assert.False(main.IsLeaderboardButtonVisible);
+
+            app.TapImage("account_circle.svg");
+            var login = app.WaitFor<LoginPage>();
+            app.Settle(200);
+            var button = login.Descendants().OfType<RALTABEX.Sudoku.Core.Controls.GoogleSignInButton>().Single();
+            Assert.True(button.IsEnabled);
+            app.Tap(button);
+            Assert.False(button.IsEnabled);
+            GoBack(app);
+            app.Settle(200);
+
+            Assert.True(main.IsLeaderboardButtonVisible);
+            app.TapImage("trophy_white.svg");
+            var leaderboard = (PlayGamesLeaderboardService)DependencyService.Get<ILeaderboardService>(DependencyFetchTarget.GlobalInstance);
+            Assert.Equal("all", leaderboard.Shown.Last());
+        }
+
+        [Fact]
+        public void BannerShowsThePlatformsAdWithThePersonalAdsAnswer()
+        {
+            var app = StartAnswered();
+            OpenSettings(app);
+            GoBack(app);
+            var banner = app.Find<AdView>();
+            Assert.Equal(new RALTABEX.PuzzleSudoku.Droid.Services.PlatformSpecificConfiguration().MainPageBannerId, banner.AdsId);
+            Assert.True(banner.PersonalizedAds);
+
+            app = AppDriver.Start("sudoku");
+            Assert.True(app.Find<AdView>().PersonalizedAds);
+        }
+
+        [Fact]
+        public void TextsFollowTheLanguageOfTheDevice()
+        {
+            var culture = CultureInfo.CurrentUICulture;
+            try
+            {
+                CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
+                var app = StartAnswered();
+                app.TapButton("Einfach");
+                app.WaitFor<GameView>();
+                GoBack(app);
+                Assert.Equal("Spiel gespeichert", Toast.Shown.Last());
+            }
+            finally
+            {
+                CultureInfo.CurrentUICulture = culture;
+            }
+        }
+
+        [Fact]
+        public void TurningTheScreenSwapsThePortraitAndLandscapeViews()
+        {
+            var app = StartAnswered();
+            Assert.IsType<MainPageGridPortraitView>(app.Find<ContentView>(c => c.Content is MainPageGridPortraitView || c.Content is MainPageGridLandscapeView).Content);
+
+            app.Platform.SetScreenSize(new Size(731, 411));
+            Assert.IsType<MainPageGridLandscapeView>(app.Find<ContentView>(c => c.Content is MainPageGridPortraitView || c.Content is MainPageGridLandscapeView).Content);
+            var game = NewGame(app, "Easy");
+            Assert.True(app.Find<BoardView>(b => b.IsVisible).Parent is Grid grid && Grid.GetColumn(app.Find<BoardView>(b => b.IsVisible)) == 1);
         }
     }
 }

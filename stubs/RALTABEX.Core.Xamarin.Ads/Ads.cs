@@ -1,8 +1,10 @@
 // Stand-in for the ads library RALTABEX.Core.Xamarin.Ads, which wraps Google ads and is not part of
 // this project: ads are not rebuilt. AdView is a plain view that holds its banner id and the
-// personal-ads flag; AdsService counts interstitial requests and records an interstitial as shown
+// personal-ads flag; AdsService keeps the personal-ads answer in the preferences, as the consent SDK
+// does, counts interstitial requests and records an interstitial as shown
 // every InterstitialAdsShowingFrequency-th time.
 using System;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 
 namespace RALTABEX.Core.Xamarin.Ads
@@ -16,9 +18,15 @@ namespace RALTABEX.Core.Xamarin.Ads
 
     public class AdsService : IAdsService
     {
+        const string CanShowPersonalAdsKey = "RALTABEX.Core.Xamarin.Ads.CanShowPersonalAds";
+
         public int InterstitialAdsShowingFrequency { get; set; } = 1;
         public string InterstitialAdUnitId { get; set; }
-        public bool CanShowPersonalAds { get; set; }
+        public bool CanShowPersonalAds
+        {
+            get => Preferences.Get(CanShowPersonalAdsKey, false);
+            set => Preferences.Set(CanShowPersonalAdsKey, value);
+        }
         public int InterstitialRequests { get; private set; }
         public int InterstitialsShown { get; private set; }
         public bool IsInterstitialLoaded { get; private set; }
