@@ -4,10 +4,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using RALTABEX.Xamarin.WordSearch.ViewModels;
-using RALTABEX.Xamarin.WordSearch.EventArguments;
 using RALTABEX.Xamarin.WordSearch.Controls;
-using static RALTABEX.Xamarin.WordSearch.Controls.RepeatButton;
-using RALTABEX.Xamarin.WordSearch.Interfaces;
 
 namespace RALTABEX.Xamarin.WordSearch.Views
 {

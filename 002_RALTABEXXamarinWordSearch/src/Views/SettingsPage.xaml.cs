@@ -1,9 +1,13 @@
 using RALTABEX.Xamarin.WordSearch.Controls;
+using RALTABEX.Xamarin.WordSearch.ViewModels;
 using System.ComponentModel;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace RALTABEX.Xamarin.WordSearch.Views
 {
+    /// <seealso cref="RALTABEX.Xamarin.WordSearch.Controls.WSContentPageBase" />
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class SettingsPage : WSContentPageBase
     {
         public SettingsPage()

@@ -1,4 +1,3 @@
-using RALTABEX.Core.MVVM.Services.Interfaces;
 using System.Threading.Tasks;
 
 namespace RALTABEX.Xamarin.WordSearch.Services.Interfaces

@@ -1,4 +1,3 @@
-using Plugin.Multilingual;
 
 namespace RALTABEX.Xamarin.WordSearch.Services.Interfaces
 {

@@ -1,5 +1,4 @@
 using RALTABEX.Xamarin.WordSearch.Enums;
-using Plugin.Multilingual;
 using Xamarin.Essentials;
 
 namespace RALTABEX.Xamarin.WordSearch.Services.Interfaces
