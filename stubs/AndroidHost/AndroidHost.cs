@@ -20,6 +20,7 @@ namespace AndroidHost
         public static readonly Dictionary<string, Assembly> Apps = new Dictionary<string, Assembly>
         {
             ["sudoku"] = typeof(RALTABEX.PuzzleSudoku.Droid.MainActivity).Assembly,
+            ["wordsearch"] = typeof(RALTABEX.Xamarin.WordSearch.Droid.MainActivity).Assembly,
         };
 
         /// <summary>Creates the app's launcher activity and runs it through OnCreate, OnStart and OnResume.</summary>
