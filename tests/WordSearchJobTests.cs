@@ -1,0 +1,132 @@
+using System;
+using System.Linq;
+using RALTABEX.Core.Xamarin.Consent.Views;
+using RALTABEX.Xamarin.WordSearch.Controls;
+using RALTABEX.Xamarin.WordSearch.Enums;
+using RALTABEX.Xamarin.WordSearch.Resources.ResourceDictionaries;
+using RALTABEX.Xamarin.WordSearch.ViewModels;
+using RALTABEX.Xamarin.WordSearch.Views;
+using SkiaSharp;
+using SkiaSharp.Views.Forms;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xunit;
+
+namespace RALTABEX.Tests
+{
+    public class WordSearchJobTests : IDisposable
+    {
+        readonly string _dataDir = TestData.UseFreshPreferences();
+
+        public void Dispose() => TestData.Delete(_dataDir);
+
+        static AppDriver StartAnswered()
+        {
+            var app = AppDriver.Start("wordsearch");
+            app.TapButton("Yes, continue to see relevant ads");
+            return app;
+        }
+
+        static void NewGame(AppDriver app, string difficulty)
+        {
+            app.TapButton(difficulty);
+            app.WaitFor<GamePortraitPage>();
+        }
+
+        static string Counter(AppDriver app) => app.Find<BoardTopLineView>().Descendants().OfType<Label>().First().Text;
+
+        static Label[] Words(AppDriver app) =>
+            app.Screen.Descendants().OfType<WordListItemView>().Select(v => v.Descendants().OfType<Label>().Single()).ToArray();
+
+        static string Time(AppDriver app) => app.Find<GamePageTitlePortraitView>().Descendants().OfType<Label>().First().Text;
+
+        /// <summary>Where a listed word lies on the board: its first and last letter.</summary>
+        static (CellViewModel First, CellViewModel Last) Find(CellViewModel[,] cells, string word)
+        {
+            int columns = cells.GetLength(0), rows = cells.GetLength(1);
+            for (int x = 0; x < columns; x++)
+                for (int y = 0; y < rows; y++)
+                    for (int dx = -1; dx <= 1; dx++)
+                        for (int dy = -1; dy <= 1; dy++)
+                        {
+                            int ex = x + dx * (word.Length - 1), ey = y + dy * (word.Length - 1);
+                            if ((dx != 0 || dy != 0) && ex >= 0 && ex < columns && ey >= 0 && ey < rows
+                                && Enumerable.Range(0, word.Length).All(i => cells[x + i * dx, y + i * dy].Value == word[i]))
+                                return (cells[x, y], cells[ex, ey]);
+                        }
+            throw new InvalidOperationException(word + " is not on the board");
+        }
+
+        /// <summary>A finger pressed on one cell, moved to another and lifted.</summary>
+        static void Drag(AppDriver app, CellViewModel from, CellViewModel to)
+        {
+            var canvas = app.Find<SKCanvasView>();
+            var pixels = canvas.CanvasSize.Width / canvas.Width;
+            void Touch(SKTouchAction action, CellViewModel cell) =>
+                ((ISKCanvasViewController)canvas).OnTouch(new SKTouchEventArgs(1, action,
+                    new SKPoint((float)(cell.GetCenterX() * pixels), (float)(cell.GetCenterY() * pixels)), action != SKTouchAction.Released));
+            Touch(SKTouchAction.Pressed, from);
+            Touch(SKTouchAction.Moved, to);
+            Touch(SKTouchAction.Released, to);
+            app.Settle(50);
+        }
+
+        static CellViewModel[,] Cells(AppDriver app) => app.Find<TwoDimensionalBindingGrid>().TwoDimensionalArray;
+
+        [Fact]
+        public void StartShowsTheMainPageWithTheSavedThemeAndAsksForConsentOnce()
+        {
+            var app = AppDriver.Start("wordsearch");
+            Assert.IsType<MainPage>(app.Platform.VisiblePage);
+            Assert.IsType<MainViewModel>(app.Platform.VisiblePage.BindingContext);
+            Assert.IsType<LightThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
+            Assert.IsType<AdsConsentPage>(app.Screen);
+
+            app.TapButton("No, see ads that are less relevant");
+            Assert.False(Preferences.Get("AdsPersonalizationPreference", true));
+
+            new RALTABEX.Xamarin.WordSearch.Services.Implementations.PreferencesService().SetSelectedTheme(Theme.Dark);
+            app = AppDriver.Start("wordsearch");
+            Assert.IsType<MainPage>(app.Screen);
+            Assert.IsType<DarkThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
+        }
+
+        [Theory]
+        [InlineData("Easy", 7, 7, 9)]
+        [InlineData("Expert", 14, 16, 27)]
+        public void NewGameShowsABoardHoldingItsWordsAndRunsTheTimer(string button, int columns, int rows, int words)
+        {
+            var app = StartAnswered();
+            NewGame(app, button);
+
+            var cells = Cells(app);
+            Assert.Equal((columns, rows), (cells.GetLength(0), cells.GetLength(1)));
+            Assert.Equal(words, Words(app).Length);
+            Assert.All(Words(app), w => Find(cells, w.Text));
+            Assert.Equal($"0 / {words}", Counter(app));
+            var started = Time(app);
+            app.Settle(1300);
+            Assert.NotEqual(started, Time(app));
+        }
+
+        [Fact]
+        public void DraggingAcrossAListedWordMarksAndCountsItButNotANonWord()
+        {
+            var app = StartAnswered();
+            NewGame(app, "Medium");
+            var cells = Cells(app);
+            var word = Words(app).First().Text;
+
+            Drag(app, cells[0, 0], cells[0, 1]);
+            Assert.Equal("0 / 12", Counter(app));
+
+            var (first, last) = Find(cells, word);
+            Drag(app, first, last);
+            Assert.Equal("1 / 12", Counter(app));
+            Assert.Equal(TextDecorations.Strikethrough, Words(app).Single(w => w.Text == word).TextDecorations);
+
+            Drag(app, first, last);
+            Assert.Equal("1 / 12", Counter(app));
+        }
+    }
+}
