@@ -56,6 +56,14 @@ namespace RALTABEX.Tests
             Settle(100);
         }
 
+        /// <summary>Taps the view whose tap recognizer runs the named command of the view's own context.</summary>
+        public void TapCommand(string name)
+        {
+            Tap(Find<View>(v => v.IsVisible && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t =>
+                t.Command != null && t.Command == v.BindingContext?.GetType().GetProperty(name)?.GetValue(v.BindingContext))));
+            Settle(100);
+        }
+
         public void TapButton(string text) => Tap(Find<Button>(b => b.Text == text));
 
         /// <summary>Taps the icon showing the named image: its view with a tap recognizer or gestures.</summary>

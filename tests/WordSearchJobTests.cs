@@ -9,6 +9,8 @@ using RALTABEX.Xamarin.WordSearch.Views;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;
 using Xamarin.Essentials;
+using GooglePlayGames;
+using RALTABEX.Xamarin.WordSearch.Services.Interfaces;
 using Xamarin.Forms;
 using Xunit;
 
@@ -127,6 +129,118 @@ namespace RALTABEX.Tests
 
             Drag(app, first, last);
             Assert.Equal("1 / 12", Counter(app));
+        }
+    
+        static PlayGamesLeaderboardService PlayGames =>
+            (PlayGamesLeaderboardService)DependencyService.Get<ILeaderboardService>(DependencyFetchTarget.GlobalInstance);
+
+        static void SignIn(AppDriver app)
+        {
+            app.TapImage("account_circle.svg");
+            var login = app.WaitFor<LoginPage>();
+            app.Settle(200);
+            var button = login.Descendants().OfType<GoogleSignInButton>().Single();
+            Assert.True(button.IsEnabled);
+            app.Tap(button);
+            Assert.False(button.IsEnabled);
+            app.TapCommand("GoBackCommand");
+            app.WaitFor<MainPage>();
+            app.Settle(200);
+        }
+
+        [Fact]
+        public void FindingTheLastWordEndsTheGameWithTheTimeAndSubmitsTheScoreWhenSignedIn()
+        {
+            var app = StartAnswered();
+            SignIn(app);
+            NewGame(app, "Easy");
+            var cells = Cells(app);
+            app.Settle(1100);
+
+            foreach (var word in Words(app).Select(w => w.Text).ToList())
+            {
+                var (first, last) = Find(cells, word);
+                Drag(app, first, last);
+            }
+
+            var end = app.WaitFor<EndGamePage>();
+            Assert.Contains(end.Descendants().OfType<Label>(), l => l.Text == "Successfully completed!");
+            var shown = end.Descendants().OfType<Label>().Select(l => l.FormattedText?.ToString()).Single(t => t?.StartsWith("Your time: ") == true);
+            Assert.True(PlayGames.Scores["YOUR_EASY_LEADERBOARD_ID"] >= 1000);
+            Assert.Equal("Your time: " + TimeSpan.FromMilliseconds(PlayGames.Scores["YOUR_EASY_LEADERBOARD_ID"]).ToString("mm\\:ss"), shown);
+            app.TapImage("trophy_white.svg");
+            Assert.Equal("YOUR_EASY_LEADERBOARD_ID", PlayGames.Shown.Last());
+            app.TapButton("Ok");
+            app.WaitFor<MainPage>();
+        }
+
+        [Fact]
+        public void PauseStopsTheTimerAndBackReturnsToTheMainMenu()
+        {
+            var app = StartAnswered();
+            NewGame(app, "Hard");
+            app.Settle(1100);
+
+            app.TapCommand("PauseClickCommand");
+            app.WaitFor<PauseView>();
+            app.Settle(1300);
+            app.TapImage("outline_play_circle_filled_black.svg");
+            app.WaitFor<GamePortraitPage>();
+            Assert.Equal("00:01", Time(app).Substring(Time(app).Length - 5));
+            app.Settle(1000);
+            Assert.Equal("00:02", Time(app).Substring(Time(app).Length - 5));
+
+            app.TapCommand("GoBackCommand");
+            app.WaitFor<MainPage>();
+            NewGame(app, "Easy");
+        }
+
+        [Fact]
+        public void SettingsApplyTheThemeNowAndAtTheNextStartAndOfferPrivacyShareAndMoreGames()
+        {
+            var app = StartAnswered();
+            app.TapImage("baseline_settings_white.svg");
+            var settings = app.WaitFor<SettingsPage>();
+
+            var picker = settings.Descendants().OfType<Picker>().Single();
+            picker.SelectedIndex = picker.Items.IndexOf("Dark");
+            Assert.IsType<DarkThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
+
+            app.TapImage("filled_lock.svg");
+            Assert.IsType<AdsConsentSettingsPage>(app.Screen);
+            app.TapButton("No, see ads that are less relevant");
+            Assert.False(Preferences.Get("AdsPersonalizationPreference", true));
+
+            app.TapImage("share_white.svg");
+            Assert.Equal("https://play.google.com/store/apps/details?id=raltabex.wordsearch.word.search.brain.puzzle.free.offline", Share.Requests.Last().Uri);
+            app.TapImage("game_controller_outline_white.svg");
+            Assert.Equal("https://play.google.com/store/apps/developer?id=Example+Games", Launcher.Opened.Last());
+            app.TapCommand("GoBackCommand");
+            app.WaitFor<MainPage>();
+
+            AppDriver.Start("wordsearch");
+            Assert.IsType<DarkThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
+        }
+
+        [Fact]
+        public void MainPageSharesSignsInShowsLeaderboardsAndHidesTheBannerForTwelveHoursAfterAClick()
+        {
+            var app = StartAnswered();
+            app.TapImage("share_white.svg");
+            Assert.Equal("Share game..", Share.Requests.Last().Title);
+            Assert.DoesNotContain(app.Screen.Descendants().OfType<Frame>(), f => f.IsVisible && f.Descendants().OfType<FFImageLoading.Svg.Forms.SvgCachedImage>().Any(i => i.Source is FFImageLoading.Forms.EmbeddedResourceImageSource s && s.ResourceName.EndsWith("trophy_white.svg")));
+
+            SignIn(app);
+            app.TapImage("trophy_white.svg");
+            Assert.Equal("all", PlayGames.Shown.Last());
+
+            var banner = app.Find<AdMobView>();
+            Assert.True(banner.ShowPersonalizedAdds);
+            Assert.True(banner.CanShowAd);
+            banner.AdOpened(banner, EventArgs.Empty);
+            Assert.False(AppDriver.Start("wordsearch").Find<AdMobView>().CanShowAd);
+            Preferences.Set("test123.p0slednIzmacknuti", DateTime.UtcNow.AddHours(-12.5));
+            Assert.True(AppDriver.Start("wordsearch").Find<AdMobView>().CanShowAd);
         }
     }
 }
