@@ -183,12 +183,12 @@ namespace RALTABEX.Tests
 
             app.TapCommand("PauseClickCommand");
             app.WaitFor<PauseView>();
+            var paused = Time(app);
             app.Settle(1300);
             app.TapImage("outline_play_circle_filled_black.svg");
             app.WaitFor<GamePortraitPage>();
-            Assert.Equal("00:01", Time(app).Substring(Time(app).Length - 5));
-            app.Settle(1000);
-            Assert.Equal("00:02", Time(app).Substring(Time(app).Length - 5));
+            Assert.Equal(paused, Time(app));
+            Assert.True(app.Platform.RunUntil(() => Time(app) != paused, TimeSpan.FromSeconds(3)));
 
             app.TapCommand("GoBackCommand");
             app.WaitFor<MainPage>();
