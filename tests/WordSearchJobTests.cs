@@ -40,7 +40,9 @@ namespace RALTABEX.Tests
         static Label[] Words(AppDriver app) =>
             app.Screen.Descendants().OfType<WordListItemView>().Select(v => v.Descendants().OfType<Label>().Single()).ToArray();
 
-        static string Time(AppDriver app) => app.Find<GamePageTitlePortraitView>().Descendants().OfType<Label>().First().Text;
+        static string Time(AppDriver app) => Time(app.Screen);
+
+        static string Time(Page game) => game.Descendants().OfType<GamePageTitlePortraitView>().First().Descendants().OfType<Label>().First().Text;
 
         /// <summary>Where a listed word lies on the board: its first and last letter.</summary>
         static (CellViewModel First, CellViewModel Last) Find(CellViewModel[,] cells, string word)
@@ -181,10 +183,12 @@ namespace RALTABEX.Tests
             NewGame(app, "Hard");
             app.Settle(1100);
 
+            var game = app.Screen;
             app.TapCommand("PauseClickCommand");
             app.WaitFor<PauseView>();
-            var paused = Time(app);
+            var paused = Time(game);
             app.Settle(1300);
+            Assert.Equal(paused, Time(game));
             app.TapImage("outline_play_circle_filled_black.svg");
             app.WaitFor<GamePortraitPage>();
             Assert.Equal(paused, Time(app));

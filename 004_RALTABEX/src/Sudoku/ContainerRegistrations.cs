@@ -23,6 +23,8 @@ using RALTABEX.PuzzleSudoku.ViewModels;
 using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using System.Linq;
 using Xamarin.Forms;
+using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
+using NavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.NavigationService;
 
 
 namespace RALTABEX.Sudoku

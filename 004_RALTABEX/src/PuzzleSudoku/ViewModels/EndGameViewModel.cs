@@ -7,6 +7,7 @@ using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 
 namespace RALTABEX.PuzzleSudoku.ViewModels
 {

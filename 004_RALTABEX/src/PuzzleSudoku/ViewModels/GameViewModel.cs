@@ -19,6 +19,7 @@ using RALTABEX.Sudoku.Views;
 using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using Xamarin.Essentials;
 using SudokuViewModel = RALTABEX.Sudoku.Core.Services.SudokuViewModel;
+using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 
 namespace RALTABEX.PuzzleSudoku.ViewModels
 {

@@ -15,6 +15,7 @@ using RALTABEX.Sudoku.Views;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 
 namespace RALTABEX.PuzzleSudoku.ViewModels
 {

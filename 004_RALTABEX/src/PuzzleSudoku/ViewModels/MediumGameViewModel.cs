@@ -4,6 +4,7 @@ using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.Sudoku.Core.Enums;
 using RALTABEX.Sudoku.Core.Services.Interfaces;
+using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 
 namespace RALTABEX.PuzzleSudoku.ViewModels
 {

@@ -4,6 +4,7 @@ using AsyncAwaitBestPractices.MVVM;
 using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.Core.MVVM.Xamarin;
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
+using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 
 namespace RALTABEX.Sudoku.ViewModels
 {

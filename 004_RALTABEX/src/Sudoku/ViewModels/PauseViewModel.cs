@@ -4,6 +4,7 @@ using System.Windows.Input;
 using RALTABEX.Core.MVVM;
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using Xamarin.Forms;
+using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 
 namespace RALTABEX.Sudoku.ViewModels
 {

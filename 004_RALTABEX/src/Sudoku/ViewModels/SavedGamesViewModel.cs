@@ -15,6 +15,7 @@ using RALTABEX.Sudoku.Core.Solver;
 using RALTABEX.Sudoku.Models;
 using RALTABEX.Sudoku.Views;
 using Xamarin.Forms;
+using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 
 namespace RALTABEX.Sudoku.ViewModels
 {

@@ -10,6 +10,7 @@ using RALTABEX.Sudoku.Core.Services;
 using RALTABEX.Sudoku.Core.Services.Interfaces;
 using RALTABEX.Sudoku.Views;
 using Xamarin.Forms;
+using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 
 namespace RALTABEX.Sudoku.ViewModels.SubViewModels
 {
