@@ -313,6 +313,11 @@ namespace RALTABEX.Tests
             app.WaitFor<SavedGamesView>();
             var items = app.Items();
             Assert.Equal(new[] { "Hard", "Easy" }, items.Select(i => i.Descendants().OfType<Label>().First().Text));
+            Assert.Contains(items[1].Descendants().OfType<Label>(), l => l.Text == "A minute ago");
+            Assert.Contains(items[1].Descendants().OfType<Label>(), l => l.Text?.StartsWith("00:03:0") == true);
+            var thumbnail = items[1].Descendants().OfType<ThumbnailBoardView>().Single().Children.OfType<Label>().ToList();
+            Assert.Equal(81, thumbnail.Count);
+            Assert.Equal("6", thumbnail[cell.Index].Text);
 
             app.Tap(items[1].Descendants().OfType<Grid>().First());
             var resumed = (GameViewModel)app.WaitFor<GameView>().BindingContext;

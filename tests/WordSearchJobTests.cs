@@ -114,6 +114,17 @@ namespace RALTABEX.Tests
         }
 
         [Fact]
+        public void TurnedScreenStartsTheLandscapeGamePage()
+        {
+            var app = StartAnswered();
+            app.Platform.SetScreenSize(new Size(731, 411));
+            app.TapButton("Expert");
+            app.WaitFor<GameLandscapePage>();
+            var cells = Cells(app);
+            Assert.Equal((16, 14), (cells.GetLength(0), cells.GetLength(1)));
+        }
+
+        [Fact]
         public void DraggingAcrossAListedWordMarksAndCountsItButNotANonWord()
         {
             var app = StartAnswered();
