@@ -66,6 +66,12 @@ namespace RALTABEX.Tests
 
         public void TapButton(string text) => Tap(Find<Button>(b => b.Text == text));
 
+        /// <summary>Whether the icon showing the named image is on screen, with every view around it visible.</summary>
+        public bool ImageShown(string name) =>
+            Screen.Descendants().OfType<SvgCachedImage>().Any(i =>
+                ((i.Source as EmbeddedResourceImageSource)?.Uri ?? (i.Source as UriImageSource)?.Uri)?.OriginalString.EndsWith("." + name) == true
+                && i.VisualElementAncestors().All(v => v.IsVisible));
+
         /// <summary>Taps the icon showing the named image: its view with a tap recognizer or gestures.</summary>
         public void TapImage(string name, bool longPress = false)
         {
@@ -79,6 +85,16 @@ namespace RALTABEX.Tests
                 Settle(40);
             }
             else Tap((View)e);
+        }
+        }
+
+    static class ElementExtensions
+    {
+        public static System.Collections.Generic.IEnumerable<VisualElement> VisualElementAncestors(this Element e)
+        {
+            for (; e != null; e = e.Parent)
+                if (e is VisualElement v)
+                    yield return v;
         }
     }
 }

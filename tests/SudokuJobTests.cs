@@ -262,6 +262,18 @@ namespace RALTABEX.Tests
             Assert.True(game.ControlPanel.IsUndoStackEmpty);
         }
     
+        static void SignIn(AppDriver app)
+        {
+            app.TapImage("account_circle.svg");
+            var button = app.WaitFor<LoginPage>().Descendants().OfType<RALTABEX.Sudoku.Core.Controls.GoogleSignInButton>().Single();
+            Assert.True(app.Platform.RunUntil(() => button.IsEnabled));
+            app.Tap(button);
+            Assert.False(button.IsEnabled);
+            GoBack(app);
+            app.WaitFor<MainPage>();
+            Assert.True(app.Platform.RunUntil(() => app.ImageShown("trophy_white.svg")));
+        }
+
         static void GoBack(AppDriver app)
         {
             var goBack = app.Screen.BindingContext.GetType().GetProperty("GoBackCommand").GetValue(app.Screen.BindingContext);
@@ -360,10 +372,7 @@ namespace RALTABEX.Tests
         public void FinishingCorrectlyEndsTheGameAndSubmitsTheScoreWhenSignedIn()
         {
             var app = StartAnswered();
-            app.TapImage("account_circle.svg");
-            app.Settle(200);
-            app.Tap(app.Find<RALTABEX.Sudoku.Core.Controls.GoogleSignInButton>());
-            GoBack(app);
+            SignIn(app);
             var leaderboard = (PlayGamesLeaderboardService)DependencyService.Get<ILeaderboardService>(DependencyFetchTarget.GlobalInstance);
             var game = NewGame(app, "Easy");
             GoBack(app);
@@ -446,15 +455,7 @@ namespace RALTABEX.Tests
             Assert.Equal("Download the application from Google Play:", Share.Requests.Last().Text);
             Assert.False(main.IsLeaderboardButtonVisible);
 
-            app.TapImage("account_circle.svg");
-            var login = app.WaitFor<LoginPage>();
-            app.Settle(200);
-            var button = login.Descendants().OfType<RALTABEX.Sudoku.Core.Controls.GoogleSignInButton>().Single();
-            Assert.True(button.IsEnabled);
-            app.Tap(button);
-            Assert.False(button.IsEnabled);
-            GoBack(app);
-            app.Settle(200);
+            SignIn(app);
 
             Assert.True(main.IsLeaderboardButtonVisible);
             app.TapImage("trophy_white.svg");

@@ -153,12 +153,12 @@ namespace RALTABEX.Tests
             var login = app.WaitFor<LoginPage>();
             app.Settle(200);
             var button = login.Descendants().OfType<GoogleSignInButton>().Single();
-            Assert.True(button.IsEnabled);
+            Assert.True(app.Platform.RunUntil(() => button.IsEnabled));
             app.Tap(button);
             Assert.False(button.IsEnabled);
             app.TapCommand("GoBackCommand");
             app.WaitFor<MainPage>();
-            app.Settle(200);
+            Assert.True(app.Platform.RunUntil(() => app.ImageShown("trophy_white.svg")));
         }
 
         [Fact]
@@ -243,7 +243,7 @@ namespace RALTABEX.Tests
             var app = StartAnswered();
             app.TapImage("share_white.svg");
             Assert.Equal("Share game..", Share.Requests.Last().Title);
-            Assert.DoesNotContain(app.Screen.Descendants().OfType<Frame>(), f => f.IsVisible && f.Descendants().OfType<FFImageLoading.Svg.Forms.SvgCachedImage>().Any(i => i.Source is FFImageLoading.Forms.EmbeddedResourceImageSource s && s.ResourceName.EndsWith("trophy_white.svg")));
+            Assert.False(app.ImageShown("trophy_white.svg"));
 
             SignIn(app);
             app.TapImage("trophy_white.svg");

@@ -141,9 +141,10 @@ namespace Xamarin.Forms.Platform.Android
             MainThread.RunPending();
         }
 
-        /// <summary>What a finger does: a Button is clicked; another view's TapGestureRecognizers fire.</summary>
+        /// <summary>What a finger does: a Button is clicked; another view's TapGestureRecognizers fire. A disabled view takes no tap.</summary>
         public void Tap(View view)
         {
+            if (!view.IsEnabled) return;
             if (view is IButtonController button) { button.SendPressed(); button.SendReleased(); button.SendClicked(); }
             else foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>()) tap.SendTapped(view);
             MainThread.RunPending();
