@@ -130,14 +130,6 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnPause()
-        {
-        }
-
-        protected virtual void OnStop()
-        {
-        }
-
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
         }
@@ -149,9 +141,6 @@ namespace Android.App
         public void PerformCreate(Bundle savedInstanceState) => OnCreate(savedInstanceState);
         public void PerformStart() => OnStart();
         public void PerformResume() => OnResume();
-        public void PerformPause() => OnPause();
-        public void PerformStop() => OnStop();
-        public void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
     }
 }
 

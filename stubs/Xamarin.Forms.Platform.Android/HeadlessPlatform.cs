@@ -26,28 +26,11 @@ namespace Xamarin.Forms.Platform.Android
 {
     public class FormsAppCompatActivity : global::Android.App.Activity
     {
-        bool _paused;
-
         public static int ToolbarResource { get; set; }
 
         protected void LoadApplication(Application application)
         {
             HeadlessPlatform.Current.LoadApplication(application);
-        }
-
-        protected override void OnPause()
-        {
-            base.OnPause();
-            _paused = true;
-            HeadlessPlatform.Current?.App?.SendSleep();
-        }
-
-        protected override void OnResume()
-        {
-            base.OnResume();
-            if (_paused)
-                HeadlessPlatform.Current?.App?.SendResume();
-            _paused = false;
         }
     }
 
