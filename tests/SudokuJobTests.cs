@@ -353,7 +353,7 @@ namespace RALTABEX.Tests
         }
 
         /// <summary>Fills the empty cells with the solution, the last two swapped when asked.</summary>
-        static void FillBoard(AppDriver app, GameViewModel game, bool swapLastTwo = false)
+        static void FillBoard(AppDriver app, GameViewModel game, bool swapLastTwo = false, bool multiNumberLastTwo = false)
         {
             var solution = game.Board.Sudoku.SolvedGame;
             var empty = game.Board.Cells.Where(c => !c.IsOriginal).OrderBy(c => solution[c.Index]).ToList();
@@ -362,6 +362,13 @@ namespace RALTABEX.Tests
                 (numbers[numbers.Count - 1], numbers[0]) = (numbers[0], numbers[numbers.Count - 1]);
             foreach (var i in Enumerable.Range(1, empty.Count - 1).Append(0))
             {
+                if (multiNumberLastTwo && (i == 0 || i == empty.Count - 1))
+                {
+                    Press(app, numbers[i], longPress: true);
+                    TapCell(app, empty[i].Index);
+                    Press(app, numbers[i], longPress: true);
+                    continue;
+                }
                 TapCell(app, empty[i].Index);
                 Press(app, numbers[i]);
             }
@@ -397,15 +404,17 @@ namespace RALTABEX.Tests
             Assert.Empty(app.Items());
         }
 
-        [Fact]
-        public void FinishingWithErrorsDisablesThePanelAndMarksTheWrongCells()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)] // the last two numbers put in through multi-number mode
+        public void FinishingWithErrorsDisablesThePanelAndMarksTheWrongCells(bool multiNumber)
         {
             var app = StartAnswered();
             var game = NewGame(app, "Easy");
             var solution = game.Board.Sudoku.SolvedGame;
             var swapped = game.Board.Cells.Where(c => !c.IsOriginal).OrderBy(c => solution[c.Index]).ToList();
 
-            FillBoard(app, game, swapLastTwo: true);
+            FillBoard(app, game, swapLastTwo: true, multiNumberLastTwo: multiNumber);
 
             Assert.IsType<GameView>(app.Screen);
             Assert.False(game.ControlPanel.IsEnabled);

@@ -243,6 +243,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
                         SelectedCell = null;
                         _undoService.Push(new CellValueUndoStep(cell, cell.Value, _multiselectObject.NumberSelected));
                         cell.Value = _multiselectObject.NumberSelected;
+                        ValidateSudoku();
                         CheckIfGameIsFinished();
                         break;
                     case SelectionModeEnum.MultiHint:
