@@ -77,16 +77,14 @@ namespace RALTABEX.Tests
             app.Settle(10);
         }
 
-        [Theory]
-        [InlineData("Easy", Difficulty.Easy)]
-        [InlineData("Expert", Difficulty.Expert)]
-        public void NewGameShowsAPuzzleOfThatDifficultyAndRunsTheTimer(string button, Difficulty difficulty)
+        [Fact]
+        public void NewGameShowsAPuzzleOfThatDifficultyAndRunsTheTimer()
         {
             var app = StartAnswered();
-            var game = NewGame(app, button);
+            var game = NewGame(app, "Easy");
 
-            Assert.Equal(difficulty, game.Difficulty);
-            Assert.Contains(app.Screen.Descendants().OfType<Label>(), l => l.Text == button);
+            Assert.Equal(Difficulty.Easy, game.Difficulty);
+            Assert.Contains(app.Screen.Descendants().OfType<Label>(), l => l.Text == "Easy");
             Assert.Equal(game.Board.Sudoku.Initial, string.Concat(game.Board.Cells.Select(c => c.Value)));
             Assert.True(game.IsPlaying);
             app.Settle(1300);

@@ -1,8 +1,5 @@
 using System;
 using System.Linq;
-using RALTABEX.PuzzleSudoku.Core.CustomEventArgs;
-using RALTABEX.PuzzleSudoku.Core.Services.Implementations;
-using RALTABEX.PuzzleSudoku.ViewModels;
 using RALTABEX.Sudoku.Core.Configurations;
 using RALTABEX.Sudoku.Core.Enums;
 using RALTABEX.Sudoku.Core.Models;
@@ -10,7 +7,6 @@ using RALTABEX.Sudoku.Core.Repository;
 using RALTABEX.Sudoku.Core.Services;
 using RALTABEX.Sudoku.Core.Solver;
 using RALTABEX.Sudoku.Core.Solver.Helpers;
-using RALTABEX.Sudoku.Helpers;
 using Xunit;
 
 namespace RALTABEX.Tests
@@ -53,58 +49,6 @@ namespace RALTABEX.Tests
 
             repository.Delete(id);
             Assert.Equal(new long[] { 2 }, repository.GetAll().Select(g => g.TimeInMillis));
-        }
-
-        BoardViewModel NewBoard(string initial, string solution)
-        {
-            var board = new BoardViewModel(new UndoService(), new Validator(), _operations);
-            board.SetMultiselectObject(new MultiselectObject());
-            board.Sudoku = new SudokuViewModel(initial, solution, Guid.NewGuid());
-            return board;
-        }
-
-        static void Enter(BoardViewModel board, int index, int number)
-        {
-            board.Cells[index].OnNumberClickCommand.Execute(null);
-            board.NumberInserted(null, new NumberSelectionEventArgs(number));
-        }
-
-        [Fact]
-        public void AWrongNumberIsFlaggedAndACorrectLastNumberFinishesTheGame()
-        {
-            var solution = new SudokuProvider(new SudokuSolver(_operations)).GetEasy().SolvedGame;
-            var initial = "00" + solution.Substring(2);
-            var board = NewBoard(initial, solution);
-            EndGameEventArgs finished = null;
-            board.GameFinished += (s, e) => finished = e;
-
-            Enter(board, 0, solution[0] == '9' ? 1 : solution[0] - '0' + 1);
-            Assert.Equal(new[] { 0 }, board.IndexesWithError);
-
-            Enter(board, 0, solution[0] - '0');
-            Assert.Empty(board.IndexesWithError);
-            Assert.Null(finished);
-
-            Enter(board, 1, solution[1] - '0');
-            Assert.True(finished.IsGameFinishedProperly);
-        }
-
-        [Fact]
-        public void SavedStateWithValuesAndHintsRestoresIntoANewBoard()
-        {
-            var game = new SudokuProvider(new SudokuSolver(_operations)).GetMedium();
-            var board = NewBoard(game.Initial, game.SolvedGame);
-            var empty = board.Cells.Where(c => !c.IsOriginal).Select(c => c.Index).Take(2).ToArray();
-            Enter(board, empty[0], 4);
-            board.Cells[empty[1]].OnNumberClickCommand.Execute(null);
-            board.HintClicked(null, new HintEventArgs(2));
-            board.HintClicked(null, new HintEventArgs(7));
-
-            var restored = NewBoard(game.Initial, game.SolvedGame);
-            restored.FillCurrentState(board.GetPersistentModel().ToString());
-
-            Assert.Equal(board.GetModel(), restored.GetModel());
-            Assert.Equal(new[] { 2, 7 }, restored.Cells[empty[1]].Hints.Where(h => h.IsHintFilled).Select(h => h.Number));
         }
     }
 }

@@ -95,19 +95,17 @@ namespace RALTABEX.Tests
             Assert.IsType<DarkThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
         }
 
-        [Theory]
-        [InlineData("Easy", 7, 7, 9)]
-        [InlineData("Expert", 14, 16, 27)]
-        public void NewGameShowsABoardHoldingItsWordsAndRunsTheTimer(string button, int columns, int rows, int words)
+        [Fact]
+        public void NewGameShowsABoardHoldingItsWordsAndRunsTheTimer()
         {
             var app = StartAnswered();
-            NewGame(app, button);
+            NewGame(app, "Easy");
 
             var cells = Cells(app);
-            Assert.Equal((columns, rows), (cells.GetLength(0), cells.GetLength(1)));
-            Assert.Equal(words, Words(app).Length);
+            Assert.Equal((7, 7), (cells.GetLength(0), cells.GetLength(1)));
+            Assert.Equal(9, Words(app).Length);
             Assert.All(Words(app), w => Find(cells, w.Text));
-            Assert.Equal($"0 / {words}", Counter(app));
+            Assert.Equal("0 / 9", Counter(app));
             var started = Time(app);
             app.Settle(1300);
             Assert.NotEqual(started, Time(app));

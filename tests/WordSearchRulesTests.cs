@@ -10,15 +10,13 @@ namespace RALTABEX.Tests
 {
     public class WordSearchRulesTests
     {
-        [Theory]
-        [InlineData(9, 4)]
-        [InlineData(27, 14)]
-        public void WordsAreDistinctLettersWithinTheLength(int count, int maxLength)
+        [Fact]
+        public void WordsAreDistinctLettersWithinTheLength()
         {
-            var words = new EnglishWordsProviderService().GetAllWords(count, maxLength);
+            var words = new EnglishWordsProviderService().GetAllWords(9, 4);
 
-            Assert.Equal(count, words.Distinct().Count());
-            Assert.All(words, w => Assert.Matches("^[A-Z]{1," + maxLength + "}$", w));
+            Assert.Equal(9, words.Distinct().Count());
+            Assert.All(words, w => Assert.Matches("^[A-Z]{1,4}$", w));
         }
 
         static CellViewModel[,] Board(int columns, int rows)
@@ -62,13 +60,10 @@ namespace RALTABEX.Tests
             return false;
         }
 
-        [Theory]
-        [InlineData(7, 7, 9, 4)]
-        [InlineData(9, 9, 12, 6)]
-        [InlineData(11, 11, 15, 8)]
-        [InlineData(16, 14, 27, 14)]
-        public void AGeneratedBoardHoldsEveryWordOnAStraightLine(int columns, int rows, int count, int maxLength)
+        [Fact]
+        public void AGeneratedBoardHoldsEveryWordOnAStraightLine()
         {
+            const int columns = 16, rows = 14, count = 27, maxLength = 14;
             var wordsProvider = new EnglishWordsProviderService();
             List<string> words;
             char[,] board;

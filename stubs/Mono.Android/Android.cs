@@ -111,11 +111,8 @@ namespace Android.App
     {
         public Window Window { get; } = new Window();
 
-        public int ThemeResId { get; private set; }
-
         public void SetTheme(int resId)
         {
-            ThemeResId = resId;
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState)
@@ -192,11 +189,8 @@ namespace Android.Gms.Ads
 
     public static class MobileAds
     {
-        public static bool IsInitialized { get; private set; }
-
         public static void Initialize(Context context)
         {
-            IsInitialized = true;
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for Plugin.DeviceOrientation, which is not served here: the current orientation is read
-// from the screen (Xamarin.Essentials' DeviceDisplay, which the Android stand-in keeps); a lock is
-// recorded as the activity's requested orientation would be.
+// from the screen (Xamarin.Essentials' DeviceDisplay, which the Android stand-in keeps); a lock does
+// nothing, as the host screen does not turn by itself.
 using Xamarin.Essentials;
 
 namespace Plugin.DeviceOrientation.Abstractions
@@ -17,7 +17,6 @@ namespace Plugin.DeviceOrientation.Abstractions
     public interface IDeviceOrientation
     {
         DeviceOrientations CurrentOrientation { get; }
-        DeviceOrientations? LockedOrientation { get; }
         void LockOrientation(DeviceOrientations orientation);
         void UnlockOrientation();
     }
@@ -46,11 +45,9 @@ namespace Plugin.DeviceOrientation
                 }
             }
 
-            public DeviceOrientations? LockedOrientation { get; private set; }
+            public void LockOrientation(DeviceOrientations orientation) { }
 
-            public void LockOrientation(DeviceOrientations orientation) => LockedOrientation = orientation;
-
-            public void UnlockOrientation() => LockedOrientation = null;
+            public void UnlockOrientation() { }
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for SkiaSharp.Views.Forms, which is not served here (SkiaSharp itself is, and is used):
 // SKCanvasView paints onto a real SkiaSharp surface of the view's size in pixels when
-// InvalidateSurface is called, and passes on the touches that the platform (on a device, its
+// InvalidateSurface is called or its size changes, and passes on the touches that the platform (on a device, its
 // renderer; here the host or a test) sends through ISKCanvasViewController.
 using System;
 using Xamarin.Forms;
@@ -79,6 +79,12 @@ namespace SkiaSharp.Views.Forms
             CanvasSize = new SKSize(info.Width, info.Height);
             using (var surface = SKSurface.Create(info))
                 OnPaintSurface(new SKPaintSurfaceEventArgs(surface, info));
+        }
+
+        protected override void OnSizeAllocated(double width, double height)
+        {
+            base.OnSizeAllocated(width, height);
+            InvalidateSurface();
         }
 
         protected virtual void OnPaintSurface(SKPaintSurfaceEventArgs e)

@@ -27,8 +27,6 @@ namespace Xamarin.Forms.Platform.Android
         public bool IsCurrent => Thread.CurrentThread == Thread;
         /// <summary>Virtual time since start; moves only in <see cref="AdvanceTime"/>.</summary>
         public TimeSpan Now { get; private set; }
-        public int PendingCount { get { lock (_gate) return _queue.Count; } }
-        public int TimerCount { get { lock (_gate) return _timers.Count; } }
 
         public void Enqueue(Action action)
         {

@@ -49,7 +49,6 @@ namespace Xamarin.Forms.Platform.Android
         public InMemoryPropertiesStore Properties { get; } = new InMemoryPropertiesStore();
         /// <summary>Alerts shown; the user answers one with SetResult.</summary>
         public List<AlertArguments> Alerts { get; } = new List<AlertArguments>();
-        public bool QuitRequested { get; set; }
 
         public static HeadlessPlatform Init() => Current = new HeadlessPlatform();
 

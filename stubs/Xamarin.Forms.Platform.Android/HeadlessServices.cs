@@ -27,7 +27,7 @@ namespace Xamarin.Forms.Platform.Android
         public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
         public void StartTimer(TimeSpan interval, Func<bool> callback) => _p.MainThread.StartTimer(interval, callback);
         public void OpenUriAction(Uri uri) => Xamarin.Essentials.Launcher.OpenAsync(uri.ToString());
-        public void QuitApplication() => _p.QuitRequested = true;
+        public void QuitApplication() { }
         public Color GetNamedColor(string name) => Color.Default;
         public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => Task.FromResult<Stream>(null);
         public IIsolatedStorageFile GetUserStoreForApplication() => new FolderStorage(Path.Combine(Path.GetTempPath(), "xamarin-forms-store"));
@@ -138,7 +138,6 @@ namespace Xamarin.Forms.Platform.Android
     public sealed class InMemoryPropertiesStore : IDeserializer
     {
         public IDictionary<string, object> Saved { get; private set; } = new Dictionary<string, object>();
-        public int SaveCount { get; private set; }
 
         public Task<IDictionary<string, object>> DeserializePropertiesAsync() =>
             Task.FromResult<IDictionary<string, object>>(new Dictionary<string, object>(Saved));
@@ -146,7 +145,6 @@ namespace Xamarin.Forms.Platform.Android
         public Task SerializePropertiesAsync(IDictionary<string, object> properties)
         {
             Saved = new Dictionary<string, object>(properties);
-            SaveCount++;
             return Task.CompletedTask;
         }
     }

@@ -46,11 +46,5 @@ namespace RALTABEX.Xamarin.WordSearch.Controls
             base.OnTouch(e);
             Renderer?.Touch(this, e);
         }
-
-        protected override void OnSizeAllocated(double width, double height)
-        {
-            base.OnSizeAllocated(width, height);
-            InvalidateSurface();
-        }
     }
 }
