@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using Android.Gms.Ads;
+using Android.Views;
+using Google.Ads.Mediation.Admob;
 using RALTABEX.Core.Xamarin.Consent.Views;
 using RALTABEX.Xamarin.WordSearch.Controls;
 using RALTABEX.Xamarin.WordSearch.Enums;
@@ -93,6 +96,7 @@ namespace RALTABEX.Tests
             app = AppDriver.Start("wordsearch");
             Assert.IsType<MainPage>(app.Screen);
             Assert.IsType<DarkThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
+            Assert.Equal("1", Banner(app).Request.GetNetworkExtrasBundle(Java.Lang.Class.FromType(typeof(AdMobAdapter))).GetString("npa"));
         }
 
         [Fact]
@@ -235,6 +239,9 @@ namespace RALTABEX.Tests
             Assert.IsType<DarkThemeResourceDictionary>(Application.Current.Resources.MergedDictionaries.Single());
         }
 
+        static AdView Banner(AppDriver app) =>
+            (AdView)global::Xamarin.Forms.Platform.Android.Platform.GetRenderer(app.Find<AdMobView>()).View;
+
         [Fact]
         public void MainPageSharesSignsInShowsLeaderboardsAndHidesTheBannerForTwelveHoursAfterAClick()
         {
@@ -247,13 +254,15 @@ namespace RALTABEX.Tests
             app.TapImage("trophy_white.svg");
             Assert.Equal("all", PlayGames.Shown.Last());
 
-            var banner = app.Find<AdMobView>();
-            Assert.True(banner.ShowPersonalizedAdds);
-            Assert.True(banner.CanShowAd);
-            banner.AdOpened(banner, EventArgs.Empty);
-            Assert.False(AppDriver.Start("wordsearch").Find<AdMobView>().CanShowAd);
+            var banner = Banner(app);
+            Assert.Equal("YOUR_ADMOB_AD_UNIT_ID", banner.AdUnitId);
+            Assert.Null(banner.Request.GetNetworkExtrasBundle(Java.Lang.Class.FromType(typeof(AdMobAdapter))));
+            Assert.Equal(ViewStates.Visible, banner.Visibility);
+            Assert.True(banner.PerformClick());
+            Assert.Equal(ViewStates.Gone, banner.Visibility);
+            Assert.Equal(ViewStates.Gone, Banner(AppDriver.Start("wordsearch")).Visibility);
             Preferences.Set("test123.p0slednIzmacknuti", DateTime.UtcNow.AddHours(-12.5));
-            Assert.True(AppDriver.Start("wordsearch").Find<AdMobView>().CanShowAd);
+            Assert.Equal(ViewStates.Visible, Banner(AppDriver.Start("wordsearch")).Visibility);
         }
     }
 }

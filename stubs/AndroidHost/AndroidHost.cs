@@ -53,10 +53,14 @@ namespace AndroidHost
         {
             var texts = page.Descendants().OfType<VisualElement>()
                 .Where(IsShown)
-                .Select(e => e is Label l ? l.Text ?? l.FormattedText?.ToString() : (e as Button)?.Text)
+                .Select(e => e is Label l ? l.Text ?? l.FormattedText?.ToString() : (e as Button)?.Text ?? NativeView(e))
                 .Where(t => !string.IsNullOrWhiteSpace(t));
             return $"{page.GetType().FullName} ({page.BindingContext?.GetType().Name}): " + string.Join(" | ", texts);
         }
+
+        /// <summary>A shown native view that a head's renderer put under the element, such as an ad banner.</summary>
+        static string NativeView(VisualElement e) =>
+            Platform.GetRenderer(e)?.View is Android.Views.View v && v.Visibility == Android.Views.ViewStates.Visible ? v.ToString() : null;
 
         static bool IsShown(Element e)
         {

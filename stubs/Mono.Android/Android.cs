@@ -1,6 +1,8 @@
 // Stand-in for Mono.Android, the Android API, which needs a device: only the members that the
 // Android heads (001, 003 and Word Search's) call. stubs/AndroidHost plays Android's part: it creates
 // the launcher activity and calls its life cycle. Log and Toast print what they would show.
+// Google ads' banner (AdView) keeps its unit id and the last request it loaded; a click on it
+// opens the ad, which its listener hears, as on a device.
 using System;
 using System.Collections.Generic;
 
@@ -16,6 +18,11 @@ namespace Android.OS
 {
     public class Bundle
     {
+        readonly Dictionary<string, string> _strings = new Dictionary<string, string>();
+
+        public void PutString(string key, string value) => _strings[key] = value;
+
+        public string GetString(string key) => _strings.TryGetValue(key, out var value) ? value : null;
     }
 }
 
@@ -66,6 +73,25 @@ namespace Android.Views
     public enum WindowManagerFlags
     {
         Secure = 0x2000,
+    }
+
+    public enum ViewStates
+    {
+        Visible = 0,
+        Invisible = 4,
+        Gone = 8,
+    }
+
+    public class View
+    {
+        public View(Android.Content.Context context)
+        {
+        }
+
+        public ViewStates Visibility { get; set; }
+
+        /// <summary>A tap on the view.</summary>
+        public virtual bool PerformClick() => false;
     }
 
     public class Window
@@ -192,5 +218,101 @@ namespace Android.Gms.Ads
         public static void Initialize(Context context)
         {
         }
+    }
+
+    public sealed class AdSize
+    {
+        public static readonly AdSize Banner = new AdSize();
+    }
+
+    public class AdRequest
+    {
+        readonly Dictionary<Java.Lang.Class, Android.OS.Bundle> _extras;
+
+        AdRequest(Dictionary<Java.Lang.Class, Android.OS.Bundle> extras)
+        {
+            _extras = extras;
+        }
+
+        public Android.OS.Bundle GetNetworkExtrasBundle(Java.Lang.Class adapterClass) =>
+            _extras.TryGetValue(adapterClass, out var extras) ? extras : null;
+
+        public class Builder
+        {
+            readonly Dictionary<Java.Lang.Class, Android.OS.Bundle> _extras = new Dictionary<Java.Lang.Class, Android.OS.Bundle>();
+
+            public Builder AddNetworkExtrasBundle(Java.Lang.Class adapterClass, Android.OS.Bundle extras)
+            {
+                _extras[adapterClass] = extras;
+                return this;
+            }
+
+            public AdRequest Build() => new AdRequest(new Dictionary<Java.Lang.Class, Android.OS.Bundle>(_extras));
+        }
+    }
+
+    public abstract class AdListener
+    {
+        public virtual void OnAdOpened()
+        {
+        }
+    }
+
+    public class AdView : Android.Views.View
+    {
+        public AdView(Context context) : base(context)
+        {
+        }
+
+        public AdSize AdSize { get; set; }
+        public string AdUnitId { get; set; }
+        public AdListener AdListener { get; set; }
+
+        /// <summary>The request of the last LoadAd (the stand-in's own member: the ad it would load).</summary>
+        public AdRequest Request { get; private set; }
+
+        public void LoadAd(AdRequest request)
+        {
+            Request = request;
+        }
+
+        /// <summary>A click on a shown ad opens it.</summary>
+        public override bool PerformClick()
+        {
+            if (Request == null || Visibility != Android.Views.ViewStates.Visible)
+                return false;
+            AdListener?.OnAdOpened();
+            return true;
+        }
+
+        public override string ToString() => "[ad banner " + AdUnitId + "]";
+    }
+}
+
+namespace Google.Ads.Mediation.Admob
+{
+    /// <summary>Google ads' own network adapter; its extras bundle carries the personal-ads choice.</summary>
+    public class AdMobAdapter
+    {
+    }
+}
+
+namespace Java.Lang
+{
+    /// <summary>The Java class of a bound .NET type.</summary>
+    public sealed class Class
+    {
+        readonly Type _type;
+
+        Class(Type type)
+        {
+            _type = type;
+        }
+
+        public static Class FromType(Type type) => new Class(type);
+
+        public override bool Equals(object obj) => obj is Class other && other._type == _type;
+
+        public override int GetHashCode() => _type.GetHashCode();
     }
 }

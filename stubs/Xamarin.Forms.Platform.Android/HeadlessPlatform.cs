@@ -1,7 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android, which needs a device: Forms.Init and
 // FormsAppCompatActivity play the platform renderer's part headless. They install
 // Device.PlatformServices and the other hooks, mark elements as rendered, lay pages out at the
-// stand-in screen's size, send Appearing/Disappearing on start, push, pop and modal push/pop, keep
+// stand-in screen's size, create the renderers that a head registers (Renderers.cs), send Appearing/Disappearing on start, push, pop and modal push/pop, keep
 // DisplayAlert waiting for the user's answer (Alerts), and run a main-thread queue that the host
 // and tests pump (RunPending, AdvanceTime, RunUntil).
 using System;
@@ -17,7 +17,8 @@ namespace Xamarin.Forms
     {
         public static void Init(global::Android.Content.Context activity, global::Android.OS.Bundle bundle)
         {
-            Platform.Android.HeadlessPlatform.Init();
+            Platform.Android.HeadlessPlatform.Init(activity);
+            Internals.Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
         }
     }
 }
@@ -50,10 +51,13 @@ namespace Xamarin.Forms.Platform.Android
         /// <summary>Alerts shown; the user answers one with SetResult.</summary>
         public List<AlertArguments> Alerts { get; } = new List<AlertArguments>();
 
-        public static HeadlessPlatform Init() => Current = new HeadlessPlatform();
+        public static HeadlessPlatform Init(global::Android.Content.Context context) => Current = new HeadlessPlatform(context);
 
-        HeadlessPlatform()
+        readonly global::Android.Content.Context _context;
+
+        HeadlessPlatform(global::Android.Content.Context context)
         {
+            _context = context;
             MainThread = new HeadlessMainThread();
             SynchronizationContext.SetSynchronizationContext(MainThread);
 
@@ -165,7 +169,15 @@ namespace Xamarin.Forms.Platform.Android
 
         void OnElementAdded(Element e)
         {
-            if (e is VisualElement ve) ve.IsPlatformEnabled = true;
+            if (e is VisualElement ve)
+            {
+                ve.IsPlatformEnabled = true;
+                if (Platform.GetRenderer(ve) == null && Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(ve, _context) is IVisualElementRenderer renderer)
+                {
+                    Platform.SetRenderer(ve, renderer);
+                    renderer.SetElement(ve);
+                }
+            }
             if (e is Page page && page is IPageContainer<Page> && _hookedContainers.Add(page))
             {
                 page.PropertyChanging += OnContainerPropertyChanging;
