@@ -1,9 +1,10 @@
 // Stand-in for Xamarin.Forms.Platform.Android, which needs a device: Forms.Init and
 // FormsAppCompatActivity play the platform renderer's part headless. They install
-// Device.PlatformServices and the other hooks, mark elements as rendered, lay pages out at the
-// stand-in screen's size, create the renderers that a head registers (Renderers.cs), send Appearing/Disappearing on start, push, pop and modal push/pop, keep
-// DisplayAlert waiting for the user's answer (Alerts), and run a main-thread queue that the host
-// and tests pump (RunPending, AdvanceTime, RunUntil).
+// Device.PlatformServices and the other hooks, mark elements as rendered, create the renderers that
+// a head registers (Renderers.cs), lay pages out at the stand-in screen's size, send
+// Appearing/Disappearing on start, push, pop and modal push/pop, keep DisplayAlert waiting for the
+// user's answer (Alerts), and run a main-thread queue that the host and tests pump (RunPending,
+// AdvanceTime, RunUntil).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -38,6 +39,7 @@ namespace Xamarin.Forms.Platform.Android
     public sealed class HeadlessPlatform
     {
         readonly HeadlessDeviceInfo _deviceInfo;
+        readonly global::Android.Content.Context _context;
         readonly HashSet<Page> _hookedContainers = new HashSet<Page>();
 
         public static HeadlessPlatform Current { get; private set; }
@@ -52,8 +54,6 @@ namespace Xamarin.Forms.Platform.Android
         public List<AlertArguments> Alerts { get; } = new List<AlertArguments>();
 
         public static HeadlessPlatform Init(global::Android.Content.Context context) => Current = new HeadlessPlatform(context);
-
-        readonly global::Android.Content.Context _context;
 
         HeadlessPlatform(global::Android.Content.Context context)
         {
