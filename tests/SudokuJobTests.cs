@@ -284,10 +284,12 @@ namespace RALTABEX.Tests
         {
             var app = StartAnswered();
             var game = NewGame(app, "Hard");
+            var toasts = Toast.Shown.Count;
 
             app.TapImage("baseline_pause_white.svg");
             Assert.IsType<PauseView>(app.Screen);
             Assert.True(game.IsPause);
+            Assert.Equal(toasts, Toast.Shown.Count);
             var paused = game.TotalTime;
             app.Settle(1300);
             Assert.Equal(paused, game.TotalTime);

@@ -33,6 +33,7 @@ namespace RALTABEX.Tests
             var givens = games.Select(g => g.Initial.Count(c => c != '0')).ToArray();
             Assert.Equal(givens.OrderByDescending(g => g), givens);
             Assert.Equal(4, games.Select(g => g.Id).Distinct().Count());
+            Assert.False(_operations.IsValid(string.Concat(Enumerable.Range(0, 81).Select(i => (i / 9 + i % 9) % 9 + 1))));
         }
 
         [Fact]

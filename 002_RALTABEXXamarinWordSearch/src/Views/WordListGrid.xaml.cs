@@ -100,7 +100,7 @@ namespace RALTABEX.Xamarin.WordSearch.Views
 
             var newFontSize = (int)Math.Sqrt(labelWidth * labelHeight / (longestWordInWordList.Length * letterHeightWidthRation * lettersContentRation)) * 0.7;
 
-            var size = new SKPaint { TextSize = (float)newFontSize, IsAntialias = true, Color = Color.Black.ToSKColor() };
+            using var size = new SKPaint { TextSize = (float)newFontSize, IsAntialias = true, Color = Color.Black.ToSKColor() };
 
             var textBounds = new SKRect();
 
@@ -119,7 +119,7 @@ namespace RALTABEX.Xamarin.WordSearch.Views
         {
             if (wordList != null && wordList.Any())
             {
-                var size = new SKPaint { TextSize = 12, IsAntialias = true, Color = Color.Black.ToSKColor() };
+                using var size = new SKPaint { TextSize = 12, IsAntialias = true, Color = Color.Black.ToSKColor() };
                 var textBounds = new SKRect();
 
                 var longestWidth = 0.0f;

@@ -72,6 +72,7 @@ namespace RALTABEX.Core.IoC.Implementations
                     typeToResolve.Name));
 
             var registeredObject = new RegisteredObject(typeToResolve, concreteType, lifeCycle);
+            _registeredObjects.Remove(_registeredObjects.FirstOrDefault(o => o.TypeToResolve == typeToResolve));
             _registeredObjects.Add(registeredObject);
             return registeredObject;
         }

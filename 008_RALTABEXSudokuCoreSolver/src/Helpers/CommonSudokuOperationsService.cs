@@ -180,6 +180,16 @@ namespace RALTABEX.Sudoku.Core.Solver.Helpers
                 {
                     return false;
                 }
+
+                for (int j = 0; j < 9; j++)
+                {
+                    line[j] = array[i / 3 * 3 + j / 3, i % 3 * 3 + j % 3];
+                }
+
+                if (!IsOneDimensionOk(line))
+                {
+                    return false;
+                }
             }
 
             return true;

@@ -16,7 +16,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
         private bool _isLeaderboardButtonVisible;
         private TimeSpan _totalTime;
         private string _leaderboardCode;
-        private readonly INavigation _navigationService;
+        private readonly INavigationService _navigationService;
         private readonly ILeaderboardService _leaderboardService;
         private readonly IPlatformSpecificConfiguration _platformSpecificConfiguration;
 

@@ -189,6 +189,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
         private async Task PauseClicked()
         {
             IsPause = !IsPause;
+            _showSavedGameInfo = false;
             var view = _viewFactory.Create<PauseView>();
             view.BindingContext = _viewModelFactory.Create<PauseViewModel>();
             await _navigationService.PushAsync(view);

@@ -41,7 +41,7 @@ namespace RALTABEX.Sudoku.Resources.Localizations
             {"PrivacyPolicy", "Politique de confidentialité" },
             {"PrivacyPolicyDescription", "Informations sur la politique de confidentialité." },
             {"ShareApp", "Partager l'application" },
-            {"ShareAppDescription", "If you like this game, you can share it with your friends and contacts." },
+            {"ShareAppDescription", "Si vous aimez ce jeu, vous pouvez le partager avec vos amis et contacts." },
             {"MoreGames", "Plus d'applications" },
             {"MoreGamesDescription", "Découvrez nos autres applications gratuites." },
             {"DownloadAppFromGooglePlay", "Téléchargez l'application depuis Google Play" },

@@ -55,7 +55,7 @@ namespace RALTABEX.PuzzleSudoku.Core.Services.Implementations
                 throw new ArgumentNullException("currentGame");
 
             if (currentGame.Length != solvedGame.Length)
-                throw new ArgumentNullException("Length");
+                throw new ArgumentException("Length", "currentGame");
         }
     }
 }

@@ -41,7 +41,7 @@ namespace RALTABEX.Sudoku.Core.Services.Implementations
 
         private void Write(string logLevel, string s)
         {
-            _fileOperations.CreateOrAppend(GetFileName(), s);
+            _fileOperations.CreateOrAppend(GetFileName(), GetFormattedTime() + "\t" + logLevel + "\t" + s);
         }
         private string GetFormattedTime()
         {

@@ -33,14 +33,21 @@ namespace RALTABEX.Sudoku.Core.Services.Implementations
         public IEnumerable<SavedGameModel> GetAll()
         {
             var result = new List<SavedGameModel>();
-            // Any failure is logged as a warning and swallowed. Games converted before the failure
-            // are still returned, so one bad record hides every record after it.
+            // Any failure is logged as a warning and swallowed. A game that fails to convert is
+            // left out, and the games after it are still returned.
             try
             {
                 var savedGames = _savedGameRepository.GetAll();
                 foreach (var item in savedGames)
                 {
-                    result.Add(_savedGameConverter.Convert(item));
+                    try
+                    {
+                        result.Add(_savedGameConverter.Convert(item));
+                    }
+                    catch (Exception ex)
+                    {
+                        _loggerService.Warn(ex.ToString());
+                    }
                 }
             }
             catch (Exception ex)
