@@ -87,8 +87,7 @@ namespace RALTABEX.Tests
             Assert.Contains(app.Screen.Descendants().OfType<Label>(), l => l.Text == "Easy");
             Assert.Equal(game.Board.Sudoku.Initial, string.Concat(game.Board.Cells.Select(c => c.Value)));
             Assert.True(game.IsPlaying);
-            app.Settle(1300);
-            Assert.True(game.TotalTime >= TimeSpan.FromSeconds(1));
+            Assert.True(app.Platform.RunUntil(() => game.TotalTime >= TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(3)));
         }
 
         [Fact]
@@ -295,10 +294,9 @@ namespace RALTABEX.Tests
             Assert.Equal(paused, game.TotalTime);
 
             app.TapImage("outline_play_circle_filled_black.svg");
-            app.Settle(1300);
+            Assert.True(app.Platform.RunUntil(() => game.TotalTime > paused, TimeSpan.FromSeconds(3)));
             Assert.IsType<GameView>(app.Screen);
             Assert.True(game.IsPlaying);
-            Assert.True(game.TotalTime > paused);
         }
 
         [Fact]

@@ -111,8 +111,7 @@ namespace RALTABEX.Tests
             Assert.All(Words(app), w => Find(cells, w.Text));
             Assert.Equal("0 / 9", Counter(app));
             var started = Time(app);
-            app.Settle(1300);
-            Assert.NotEqual(started, Time(app));
+            Assert.True(app.Platform.RunUntil(() => Time(app) != started, TimeSpan.FromSeconds(3)));
         }
 
         [Fact]
