@@ -19,7 +19,7 @@ namespace RALTABEX.Sudoku.Core.Solver
         {
             for (Int32 i = 0; i < L.Count; i++)
             {
-                SolutionStep tmpss = (SolutionStep)L[i];
+                SolutionStep tmpss = L[i];
 
                 if (ss.x == tmpss.x && ss.y == tmpss.y && ss.number == tmpss.number)
                 {
@@ -41,7 +41,7 @@ namespace RALTABEX.Sudoku.Core.Solver
 
         internal SolutionStep getItem(Int32 index)
         {
-            return (SolutionStep)L[index];
+            return L[index];
         }
     }
 

@@ -25,7 +25,7 @@ namespace RALTABEX.Sudoku.Core.Solver
         
         private string Solve(int[,] initialGame)
         {
-            int[,] solved = OldSoverSolve(initialGame);
+            int[,] solved = OldSolverSolve(initialGame);
 
             if (_commonSudokuOperationsService.AreAllNumbersFilled(solved))
             {
@@ -38,11 +38,9 @@ namespace RALTABEX.Sudoku.Core.Solver
             }
         }
 
-        private int[,] OldSoverSolve(int[,] initialGame)
+        private int[,] OldSolverSolve(int[,] initialGame)
         {
-            var oldSolver = new SudokuOriginalSolver();
-            var solved = oldSolver.Solve(initialGame);
-            return solved;
+            return new SudokuOriginalSolver().Solve(initialGame);
         }
     }
 }

@@ -75,17 +75,17 @@ namespace RALTABEX.Sudoku.Core.Solver.Helpers
 
         public int[,] ToTwoDimensionalArray(int[] array)
         {
-            int[,] verification = new int[9, 9];
+            int[,] result = new int[9, 9];
             int i = 0;
             for (int j = 0; j < 81; j++)
             {
-                verification[i, j % 9] = array[j];
+                result[i, j % 9] = array[j];
                 if (i < 9 && (j + 1) % 9 == 0)
                 {
                     i++;
                 }
             }
-            return verification;
+            return result;
         }
 
         public int[,] StringToTwoDimensionalArray(string input)
