@@ -12,7 +12,7 @@ namespace RALTABEX.Core.MVVM.Xamarin
     {
         #region Properties
         
-        #region e.g. Commands
+        #region Commands
 
         /// <summary>
         /// Returns the method to reset

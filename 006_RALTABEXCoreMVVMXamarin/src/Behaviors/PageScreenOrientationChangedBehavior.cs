@@ -53,7 +53,7 @@ namespace RALTABEX.Core.MVVM.Xamarin.Behaviors
                 return;
 
             if (Command.CanExecute(null) && sender != null)
-                if (sender is Page page && IsWidthOrHeightDiffent(page))
+                if (sender is Page page && IsWidthOrHeightDifferent(page))
                 {
                     width = page.Width;
                     height = page.Height;
@@ -61,7 +61,7 @@ namespace RALTABEX.Core.MVVM.Xamarin.Behaviors
                 }
         }
 
-        private bool IsWidthOrHeightDiffent(Page page)
+        private bool IsWidthOrHeightDifferent(Page page)
         {
             return width != page.Width || height != page.Height;
         }
