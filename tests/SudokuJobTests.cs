@@ -17,7 +17,7 @@ using RALTABEX.Sudoku.Views.SubViews;
 using Xamarin.Essentials;
 using Android.Widget;
 using GooglePlayGames;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
+using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using Xunit;
 
 namespace RALTABEX.Tests

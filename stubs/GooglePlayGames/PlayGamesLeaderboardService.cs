@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace GooglePlayGames
 {
-    public class PlayGamesLeaderboardService : RaltaBex.PuzzleSudoku.Core.Services.Interfaces.ILeaderboardService,
+    public class PlayGamesLeaderboardService : RALTABEX.PuzzleSudoku.Core.Services.Interfaces.ILeaderboardService,
         RALTABEX.Xamarin.WordSearch.Services.Interfaces.ILeaderboardService
     {
         public bool IsSignedIn { get; private set; }

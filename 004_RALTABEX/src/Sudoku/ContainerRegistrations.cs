@@ -17,10 +17,10 @@ using RALTABEX.Sudoku.Core.Services.Interfaces;
 using RALTABEX.Sudoku.Core.Solver;
 using RALTABEX.Sudoku.Core.Solver.Helpers;
 using RALTABEX.PuzzleSudoku;
+using RALTABEX.PuzzleSudoku.Core.Configurations;
 using RALTABEX.PuzzleSudoku.Core.Services.Implementations;
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.PuzzleSudoku.ViewModels;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using System.Linq;
 using Xamarin.Forms;
 using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
@@ -87,7 +87,7 @@ namespace RALTABEX.Sudoku
 
             var adsService = new AdsService
             {
-                InterstitialAdsShowingFrequency = 3,
+                InterstitialAdsShowingFrequency = StaticConfiguration.AdsShowFrequency,
                 InterstitialAdUnitId = platformSpecificConfiguration.InterstitialAddId
 
             };
@@ -109,10 +109,10 @@ namespace RALTABEX.Sudoku
 
         private void RegisterViews(IContainer container)
         {
-            var viewModels = typeof(MainPage).Assembly
+            var views = typeof(MainPage).Assembly
                         .GetTypes()
                         .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ContentPage)));
-            container.Register(viewModels, LifeCycle.Transient);
+            container.Register(views, LifeCycle.Transient);
 
         }
     }

@@ -28,8 +28,7 @@ namespace RALTABEX.PuzzleSudoku.Converters
             var indexes = new Dictionary<int, List<int>>(81);
             for (int i = 0; i < 81; i++)
             {
-                var highlighedIndexInGridRect = GetHighlightedIndexes(i);
-                indexes.Add(i, highlighedIndexInGridRect);
+                indexes.Add(i, GetHighlightedIndexes(i));
             }
             return indexes;
         }

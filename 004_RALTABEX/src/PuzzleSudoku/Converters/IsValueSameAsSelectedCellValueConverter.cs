@@ -14,16 +14,15 @@ namespace RALTABEX.PuzzleSudoku.Converters
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value != null && value is int)
+            if (value is int valueToCompare)
             {
-                int valueToCompare = (int)value;
                 // Zero never counts as a match, even when the cell's Value is also 0.
                 if (valueToCompare != 0)
                 {
                     CellGrid cellGrid = parameter as CellGrid;
                     if (cellGrid != null)
                     {
-                        CellViewModel viewModel = (cellGrid as BindableObject).BindingContext as CellViewModel;
+                        CellViewModel viewModel = cellGrid.BindingContext as CellViewModel;
                         if (viewModel != null)
                         {
                             if (viewModel.Value == valueToCompare)

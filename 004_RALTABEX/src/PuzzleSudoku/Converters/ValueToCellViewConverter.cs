@@ -12,9 +12,8 @@ namespace RALTABEX.PuzzleSudoku.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value is int)
+            if (value is int val)
             {
-                int val = (int)value;
                 if (val == 0)
                     return string.Empty;
             }

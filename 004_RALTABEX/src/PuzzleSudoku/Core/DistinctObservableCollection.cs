@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 namespace RALTABEX.PuzzleSudoku.Core
 {
     /// <summary>
-    /// Obsevable collection with distinct records
+    /// Observable collection with distinct records
     /// </summary>
     /// <typeparam name="T"></typeparam>
     public class DistinctObservableCollection<T> : ObservableCollection<T>

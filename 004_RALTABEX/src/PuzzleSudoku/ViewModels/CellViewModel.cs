@@ -138,9 +138,9 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
             return result;
         }
 
-        private StringBuilder AddHintToStringBuilder(StringBuilder stringBuilder, HintViewModel boolViewModel, int hintValue)
+        private StringBuilder AddHintToStringBuilder(StringBuilder stringBuilder, HintViewModel hint, int hintValue)
         {
-            if (boolViewModel.IsHintFilled)
+            if (hint.IsHintFilled)
             {
                 stringBuilder.Append(hintValue);
             }

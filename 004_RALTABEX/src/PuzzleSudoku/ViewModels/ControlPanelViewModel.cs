@@ -1,6 +1,7 @@
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.PuzzleSudoku.Core.CustomEventArgs;
 using RALTABEX.Core.MVVM;
+using RALTABEX.Sudoku.Core.Configurations;
 using RALTABEX.Sudoku.Core.Enums;
 using RALTABEX.Sudoku.Core.CustomEventArgs;
 using RALTABEX.Sudoku.Helpers;
@@ -146,7 +147,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
                     ControlPanelNumberGridModel = controlPanelNumber,
                 };
 
-                MessagingCenter.Instance.Send(this, "NumberOfOccuranceChanged", args);
+                MessagingCenter.Instance.Send(this, Messages.NumberOfOccuranceChanged, args);
             }
         }
 
@@ -165,14 +166,14 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
                         ControlPanelNumberGridModel = controlPanelNumber,
                     };
 
-                    MessagingCenter.Instance.Send(this, "NumberOfOccuranceChanged", args);
+                    MessagingCenter.Instance.Send(this, Messages.NumberOfOccuranceChanged, args);
                 }
             }
 
             if (MultiselectObject.IsInMultiselectMode)
             {
-                var cpnumber = ControlPanelNumbers.FirstOrDefault(x => x.Value == MultiselectObject.NumberSelected);
-                if (cpnumber != null && cpnumber.Occurences == 9)
+                var selectedNumber = ControlPanelNumbers.FirstOrDefault(x => x.Value == MultiselectObject.NumberSelected);
+                if (selectedNumber != null && selectedNumber.Occurences == 9)
                 {
                     MultiselectObject.Mode = SelectionModeEnum.Normal;
                     NotifyMultiselectObjectProperties();
@@ -290,7 +291,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
         {
             if (sender is CellViewModel cell)
             {
-                AreNumbersEnabled = cell.IsOriginal ? false : true;
+                AreNumbersEnabled = !cell.IsOriginal;
             }
         }
 

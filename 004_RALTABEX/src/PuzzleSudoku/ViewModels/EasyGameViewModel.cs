@@ -2,7 +2,6 @@ using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.Sudoku.Core.Enums;
 using RALTABEX.Sudoku.Core.Services.Interfaces;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.Core.Xamarin.Ads;
 using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 

@@ -3,7 +3,6 @@ using RALTABEX.Core.MVVM.Xamarin;
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.Sudoku.Core.Services.Interfaces;
 using RALTABEX.Sudoku.InitializationObjects;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
@@ -101,11 +100,11 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
 
         public override void Initialized(object parameter)
         {
-            var obj = parameter as EndGameInitializationObject;
-            if (obj != null)
+            var initializationObject = parameter as EndGameInitializationObject;
+            if (initializationObject != null)
             {
-                TotalTime = obj.Time;
-                _leaderboardCode = obj.LeaderboardCode;
+                TotalTime = initializationObject.Time;
+                _leaderboardCode = initializationObject.LeaderboardCode;
             }
         }
     }

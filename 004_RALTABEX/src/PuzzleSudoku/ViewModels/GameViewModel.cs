@@ -16,7 +16,6 @@ using RALTABEX.Sudoku.Core.Services.Interfaces;
 using RALTABEX.Sudoku.InitializationObjects;
 using RALTABEX.Sudoku.ViewModels;
 using RALTABEX.Sudoku.Views;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using Xamarin.Essentials;
 using SudokuViewModel = RALTABEX.Sudoku.Core.Services.SudokuViewModel;
 using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;

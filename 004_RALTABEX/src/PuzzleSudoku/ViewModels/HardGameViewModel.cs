@@ -3,7 +3,6 @@ using RALTABEX.Core.Xamarin.Ads;
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.Sudoku.Core.Enums;
 using RALTABEX.Sudoku.Core.Services.Interfaces;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;
 
 namespace RALTABEX.PuzzleSudoku.ViewModels

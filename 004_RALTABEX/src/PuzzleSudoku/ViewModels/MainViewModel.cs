@@ -4,8 +4,8 @@ using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Services.Interfaces;
 using RALTABEX.Core.Xamarin.Ads;
 using RALTABEX.Core.Xamarin.Consent;
+using RALTABEX.PuzzleSudoku.Core.Configurations;
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.PuzzleSudoku.Views;
 using RALTABEX.Sudoku.Core.Services.Interfaces;
 using RALTABEX.Sudoku.InitializationObjects;
@@ -322,7 +322,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
         /// </summary>
         private void CheckConsent()
         {
-            var consentAnswerAlreadyExists = _preferencesService.Get("pdmkodsouhlaseny", false);
+            var consentAnswerAlreadyExists = _preferencesService.Get(StaticConfiguration.Preferences.TermsAndConditionAcceptance, false);
             if (!consentAnswerAlreadyExists)
             {
                 // Both handlers detach both events, so only the first answer is handled and the
@@ -344,7 +344,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
             _adsConsentService.PersonalAdsSelected -= ConsentService_PersonalAdsSelected;
             _adsConsentService.NonPersonalAdsSelected -= ConsentService_NonPersonalAdsSelected;
             _adsService.CanShowPersonalAds = false;
-            _preferencesService.Set("pdmkodsouhlaseny", true);
+            _preferencesService.Set(StaticConfiguration.Preferences.TermsAndConditionAcceptance, true);
         }
 
         private void ConsentService_PersonalAdsSelected(object sender, System.EventArgs e)
@@ -352,7 +352,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
             _adsConsentService.PersonalAdsSelected -= ConsentService_PersonalAdsSelected;
             _adsConsentService.NonPersonalAdsSelected -= ConsentService_NonPersonalAdsSelected;
             _adsService.CanShowPersonalAds = true;
-            _preferencesService.Set("pdmkodsouhlaseny", true);
+            _preferencesService.Set(StaticConfiguration.Preferences.TermsAndConditionAcceptance, true);
         }
 
 

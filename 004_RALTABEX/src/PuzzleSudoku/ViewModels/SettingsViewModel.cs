@@ -216,8 +216,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
                 }
 
                 // Set reports whether the value changed. After the guard above, it normally does.
-                var changed = Set(ref _selectedTheme, value);
-                if (changed)
+                if (Set(ref _selectedTheme, value))
                 {
                     _preferences.SetSelectedTheme(value.Theme);
                     SetResourceDictionary(value.Theme);

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using AsyncAwaitBestPractices.MVVM;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.Core.MVVM.Xamarin;
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using INavigationService = RALTABEX.Core.MVVM.Xamarin.Navigation.INavigationService;

@@ -11,7 +11,7 @@ namespace RALTABEX.Sudoku.Views
 {
     public class SettingsView : SudokuContentPageBase
     {
-        private Picker MyPicker;
+        private Picker _themePicker;
 
         #region Initialization
         public SettingsView()
@@ -51,20 +51,20 @@ namespace RALTABEX.Sudoku.Views
 
             contentLayout.Children.Add(CreateCategoryLabel(resources, "Display"));
 
-            MyPicker = new Picker
+            _themePicker = new Picker
             {
                 Title = Translate("Theme"),
                 FontSize = 14d,
                 HorizontalOptions = LayoutOptions.Start,
                 IsVisible = false
             };
-            MyPicker.SetBinding(Picker.ItemsSourceProperty, "Themes");
-            MyPicker.SetBinding(Picker.SelectedItemProperty, "SelectedTheme");
-            MyPicker.TextColor = Color.White;
-            MyPicker.TitleColor = Color.White;
+            _themePicker.SetBinding(Picker.ItemsSourceProperty, "Themes");
+            _themePicker.SetBinding(Picker.SelectedItemProperty, "SelectedTheme");
+            _themePicker.TextColor = Color.White;
+            _themePicker.TitleColor = Color.White;
 
-            contentLayout.Children.Add(CreateLine(resources, "ShowPickerCommand", MyPicker,
-                "palette_white.svg", "ColorTheme", "ChooseColorTheme", MyPicker));
+            contentLayout.Children.Add(CreateLine(resources, "ShowPickerCommand", _themePicker,
+                "palette_white.svg", "ColorTheme", "ChooseColorTheme", _themePicker));
 
             contentLayout.Children.Add(CreateCategoryLabel(resources, "About"));
 
@@ -197,7 +197,7 @@ namespace RALTABEX.Sudoku.Views
 
         private static string Translate(string key)
         {
-            return (string)((IMarkupExtension)new TranslateExtension { Text = key }).ProvideValue(null);
+            return (string)new TranslateExtension { Text = key }.ProvideValue(null);
         }
         #endregion
     }

@@ -7,7 +7,7 @@ using RALTABEX.PuzzleSudoku;
 using RALTABEX.PuzzleSudoku.Droid.Services;
 using RALTABEX.Sudoku.Core.Services.Interfaces;
 using RALTABEX.Xamarin.Android.Core;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
+using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using Xamarin.Forms.Platform.Android;

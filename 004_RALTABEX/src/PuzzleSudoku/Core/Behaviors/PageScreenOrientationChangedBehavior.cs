@@ -56,7 +56,7 @@ namespace RALTABEX.PuzzleSudoku.Core.Behaviors
                 var page = sender as Page;
                 if (page != null)
                 {
-                    if (IsWidthOrHeightDiffent(page))
+                    if (IsWidthOrHeightDifferent(page))
                     {
                         // Record the new size before executing, so a SizeChanged raised during the
                         // command with the same size does not run it again.
@@ -68,7 +68,7 @@ namespace RALTABEX.PuzzleSudoku.Core.Behaviors
             }
         }
 
-        private bool IsWidthOrHeightDiffent(Page page)
+        private bool IsWidthOrHeightDifferent(Page page)
         {
             return width != page.Width || height != page.Height;
         }

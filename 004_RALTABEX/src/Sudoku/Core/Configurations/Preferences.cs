@@ -34,9 +34,7 @@ namespace RALTABEX.Sudoku.Core.Configurations
 
         public string LoadGames()
         {
-            var savedGames = Get(SavedGamesKey, string.Empty);
-
-            return savedGames;
+            return Get(SavedGamesKey, string.Empty);
         }
 
         public void Remove(string key)
@@ -56,9 +54,7 @@ namespace RALTABEX.Sudoku.Core.Configurations
 
         public Theme GetSelectedTheme()
         {
-            var result = Get(SelectedThemeKey, 0);
-
-            return (Theme)result;
+            return (Theme)Get(SelectedThemeKey, 0);
         }
 
         public void SetSelectedTheme(Theme theme)

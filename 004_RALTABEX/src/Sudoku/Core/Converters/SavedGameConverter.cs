@@ -25,7 +25,7 @@ namespace RALTABEX.Sudoku.Core.Converters
         {
             var time = TimeSpan.FromMilliseconds(savedGame.TimeInMillis);
             var totalTime = $"{time.Hours:00}:{time.Minutes:00}:{time.Seconds:00}";
-            var result = new SavedGameModel
+            return new SavedGameModel
             {
                 DifficultyName = _resourceReaderService.Get(savedGame.Difficulty.ToString()),
                 TotalTime = totalTime,
@@ -33,8 +33,6 @@ namespace RALTABEX.Sudoku.Core.Converters
                 SavedGame = savedGame,
                 ThumbnailBoardViewModel = CreateThumbnailBoardViewModel(savedGame.CurrentGame)
             };
-
-            return result;
         }
 
         private ThumbnailBoardViewModel CreateThumbnailBoardViewModel(string currentGame)
@@ -50,19 +48,12 @@ namespace RALTABEX.Sudoku.Core.Converters
                 cells.Add(value);
             }
 
-            var result = new ThumbnailBoardViewModel { Cells = new ObservableCollection<string>(cells), };
-
-            return result;
+            return new ThumbnailBoardViewModel { Cells = new ObservableCollection<string>(cells), };
         }
 
         private string CreateLastModifiedString(long lastModified)
         {
-            var now = DateTime.UtcNow.Ticks;
-            var diff = now - lastModified;
-            var diffTimeSpan = new TimeSpan(diff);
-            var stringResult = _localizationService.CreateLastModifiedString(diffTimeSpan);
-
-            return stringResult;
+            return _localizationService.CreateLastModifiedString(new TimeSpan(DateTime.UtcNow.Ticks - lastModified));
         }
     }
 }

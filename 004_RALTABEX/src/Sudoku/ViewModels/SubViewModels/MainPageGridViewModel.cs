@@ -219,9 +219,9 @@ namespace RALTABEX.Sudoku.ViewModels.SubViewModels
         private async System.Threading.Tasks.Task GoToGamePage(GameViewModel viewModel)
         {
             CanExecute = false;
-            var gameModel = _viewFactory.Create<GameView>();
-            gameModel.BindingContext = viewModel;
-            await _navigationService.PushAsync(gameModel);
+            var gameView = _viewFactory.Create<GameView>();
+            gameView.BindingContext = viewModel;
+            await _navigationService.PushAsync(gameView);
             CanExecute = true;
         }
 

@@ -13,8 +13,7 @@ namespace RALTABEX.PuzzleSudoku.Core.Services.Implementations
     {
         private string GetFormattedTime()
         {
-            var dt = DateTime.Now;
-            return dt.ToString("HH:mm:ss.fff"); ;
+            return DateTime.Now.ToString("HH:mm:ss.fff");
         }
 
 

@@ -17,7 +17,7 @@ namespace RALTABEX.PuzzleSudoku.Core.Services.Implementations
         private readonly IViewModelFactory viewModelFactory;
 
         /// <summary>
-        /// Constructror of class
+        /// Constructor of class
         /// </summary>
         /// <param name="viewModelFactory">Instance of view model factory</param>
         public GameViewModelFactory(

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 
-namespace RaltaBex.PuzzleSudoku.Core.Services.Interfaces
+namespace RALTABEX.PuzzleSudoku.Core.Services.Interfaces
 {
     public interface ILeaderboardService
     {

@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using RaltaBex.PuzzleSudoku.Core.Services.Interfaces;
+using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 
 namespace RALTABEX.Sudoku.Core.Services.Implementations
 {
