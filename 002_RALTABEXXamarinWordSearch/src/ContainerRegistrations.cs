@@ -70,23 +70,23 @@ namespace RALTABEX.Xamarin.WordSearch
 
         private void RegisterViews(IContainer container)
         {
-            var vms = typeof(MainPage)
+            var views = typeof(MainPage)
                 .Assembly
                 .GetTypes()
                 .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ContentPage)));
 
-            container.Register(vms, LifeCycle.Transient);
+            container.Register(views, LifeCycle.Transient);
             container.Register<IViewFactory, ViewFactory>(LifeCycle.Singleton);
         }
 
         private void RegisterViewModels(IContainer container)
         {
-            var vms = typeof(MainViewModel)
+            var viewModels = typeof(MainViewModel)
                 .Assembly
                 .GetTypes()
                 .Where(t => !t.IsAbstract && t.IsSubclassOf(typeof(ViewModelBase)));
 
-            container.Register(vms, LifeCycle.Transient);
+            container.Register(viewModels, LifeCycle.Transient);
             container.Register<IViewModelFactory, ViewModelFactory>(LifeCycle.Singleton);
         }
     }

@@ -30,11 +30,11 @@ namespace RALTABEX.Xamarin.WordSearch.Configurations
         internal const string AllGamesUrl = "https://play.google.com/store/apps/developer?id=Example+Studio";
         internal const string AdsPersonalizationKey = "AdsPersonalizationPreference";
         /// <summary>
-        /// Must equal the literal key read and written in AdMobView.
+        /// Read and written by AdMobView.
         /// </summary>
         internal const string LastAdClickKey = "test123.p0slednIzmacknuti";
         /// <summary>
-        /// Matches the hour threshold written in AdMobView.
+        /// AdMobView shows no ad for this many hours after one is opened.
         /// </summary>
         internal const int CanShowAddAgainAfterHours = 12;
     }

@@ -1,4 +1,5 @@
 using RALTABEX.Core.MVVM.Xamarin.Controls;
+using RALTABEX.Xamarin.WordSearch.Configurations;
 using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -36,11 +37,10 @@ namespace RALTABEX.Xamarin.WordSearch.Controls
         {
 			var now = DateTime.UtcNow;
 			// The default is the same `now` instance, so a missing key reads back as `now` and the
-			// Equals check below treats "never opened" as allowed. This key must match
-			// Constants.LastAdClickKey.
-			var lastDateTimeAdMobItemClick = Preferences.Get("test123.p0slednIzmacknuti", now);
+			// Equals check below treats "never opened" as allowed.
+			var lastDateTimeAdMobItemClick = Preferences.Get(Constants.LastAdClickKey, now);
 			// For example, opened 11.5 hours ago gives false, and 12 or more hours gives true.
-			CanShowAd = now.Equals(lastDateTimeAdMobItemClick) || (now - lastDateTimeAdMobItemClick).TotalHours >= 12;
+			CanShowAd = now.Equals(lastDateTimeAdMobItemClick) || (now - lastDateTimeAdMobItemClick).TotalHours >= Constants.CanShowAddAgainAfterHours;
 		}
 
         public bool CanShowAd
@@ -84,7 +84,7 @@ namespace RALTABEX.Xamarin.WordSearch.Controls
         /// </summary>
         public void AdOpened(object sender, EventArgs e)
         {
-            Preferences.Set("test123.p0slednIzmacknuti", DateTime.UtcNow);
+            Preferences.Set(Constants.LastAdClickKey, DateTime.UtcNow);
 			CanShowAd = false;
             AdsOpened?.Invoke(sender, e);
         }

@@ -14,10 +14,10 @@ namespace RALTABEX.Xamarin.WordSearch.Converters
                 if (parameter != null && parameter is View viewParam &&
                    viewParam.BindingContext != null && viewParam.BindingContext is BoardGridViewModel boardGridVM)
                 {
-                    var boardViewModel = boardGridVM.Cells;
-                    var lenght1Count = boardViewModel.GetUpperBound(0) + 1;
-                    var lenght2Count = boardViewModel.GetUpperBound(1) + 1;
-                    return heightRequest / (float)lenght2Count * lenght1Count;
+                    var cells = boardGridVM.Cells;
+                    var xCount = cells.GetUpperBound(0) + 1;
+                    var yCount = cells.GetUpperBound(1) + 1;
+                    return heightRequest / yCount * xCount;
                 }
             }
 

@@ -79,7 +79,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
             Renderer.OnTouch += BoardRenderer_OnTouch;
         }
 
-        public void HighlighthWord(BoardLine boardLine)
+        public void HighlightWord(BoardLine boardLine)
         {
             Renderer.AddFinishedLine(boardLine);
         }

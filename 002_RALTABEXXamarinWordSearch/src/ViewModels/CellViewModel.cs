@@ -14,7 +14,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
         private double _x;
         private double _y;
         private double _height;
-        public double _width;
+        private double _width;
         private bool _isHighlighted;
 
         public CellViewModel(char value, int indexX, int indexY)

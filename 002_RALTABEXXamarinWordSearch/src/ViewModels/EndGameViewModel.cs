@@ -104,26 +104,26 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
 
         private async Task OnPageAppearingAsync()
         {
-            bool result = _platformSpecificConfiguration.CanUseGoogleServices;
+            bool isSignedIn = _platformSpecificConfiguration.CanUseGoogleServices;
 
-            if (result)
+            if (isSignedIn)
             {
-                result = await _leaderboardService.SignInAsync();
+                isSignedIn = await _leaderboardService.SignInAsync();
             }
 
-            IsLeaderboardButtonVisible = result;
+            IsLeaderboardButtonVisible = isSignedIn;
         }
 
         private async Task OnShowLeaderboards()
         {
-            bool result = _platformSpecificConfiguration.CanUseGoogleServices;
+            bool isConnected = _platformSpecificConfiguration.CanUseGoogleServices;
 
-            if (result)
+            if (isConnected)
             {
-                result = await _leaderboardService.IsConnectedAsync();
+                isConnected = await _leaderboardService.IsConnectedAsync();
             }
 
-            if (result)
+            if (isConnected)
             {
                 try
                 {

@@ -9,6 +9,7 @@ using RALTABEX.Core.MVVM;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
 using RALTABEX.Core.MVVM.Xamarin;
+using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.Enums;
 using RALTABEX.Xamarin.WordSearch.InitializationObjects;
 using RALTABEX.Xamarin.WordSearch.Services;
@@ -166,7 +167,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels {
 		protected override void OnScreenOrientationChanged() {
 
 			base.OnScreenOrientationChanged();
-			MessagingCenter.Instance.Send(this, "GamePage_OrientationChanged");
+			MessagingCenter.Instance.Send(this, Messages.GamePage_OrientationChanged);
 		}
 		protected override void OnPageDisappearing() {
 
@@ -230,7 +231,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels {
 		private async Task BoardGridWordSelected(Xamarin.WordSearch.CustomEventArgs.WordSelectedEventArgs e) {
 			// Mark word as selected
 			if (WordListGridViewModel.IsWordUnselected(e.Word)) {
-				BoardGridViewModel.HighlighthWord(e.BoardLine);
+				BoardGridViewModel.HighlightWord(e.BoardLine);
 				BoardTopLineViewModel.NumberOfSelectedWords++;
 				WordListGridViewModel.WordSelected(e.Word);
 			}

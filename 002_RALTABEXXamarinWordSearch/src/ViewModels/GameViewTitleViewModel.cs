@@ -4,6 +4,7 @@ using AsyncAwaitBestPractices.MVVM;
 using RALTABEX.Core.MVVM;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
+using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.Enums;
 using RALTABEX.Xamarin.WordSearch.Services.Interfaces;
 using RALTABEX.Xamarin.WordSearch.Views;
@@ -68,7 +69,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels {
 			PauseClickCommand = new AsyncCommand(PauseClicked);
 			GoBackCommand = new AsyncCommand(GoBack);
 
-            MessagingCenter.Instance.Subscribe<GameViewModel>(this, "GamePage_OrientationChanged", OnGamePageOrientationChanged);
+            MessagingCenter.Instance.Subscribe<GameViewModel>(this, Messages.GamePage_OrientationChanged, OnGamePageOrientationChanged);
         }
 
 

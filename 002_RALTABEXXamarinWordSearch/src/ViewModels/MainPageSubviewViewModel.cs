@@ -5,6 +5,7 @@ using RALTABEX.Core.MVVM;
 using RALTABEX.Core.MVVM.Commands;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
+using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.InitializationObjects;
 using RALTABEX.Xamarin.WordSearch.Services.Interfaces;
 using RALTABEX.Xamarin.WordSearch.ViewModels.GameViewModels;
@@ -132,7 +133,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels {
 			if (IsIdle) {
 
 				IsBusy = true;
-				MessagingCenter.Instance.Send(this, "MainPageIsBusy");
+				MessagingCenter.Instance.Send(this, Messages.MainPageIsBusy);
 				await Task.Delay(30);
 
 				var displayOrientation = _deviceOrientationService.GetCurrentOrientation();

@@ -17,7 +17,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
 {
     public class MainPageTitleViewModel : ViewModelBase
     {
-        private bool _isLoginButtonVisible;
+        private bool _isLeaderboardButtonVisible;
         private bool _canShowShareApp;
         private bool _canUseGoogleServices;
 
@@ -34,13 +34,13 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
         
         public bool IsLeaderboardButtonVisible
         {
-            get { return _isLoginButtonVisible; }
+            get { return _isLeaderboardButtonVisible; }
             set
             {
-                if (_isLoginButtonVisible == value)
+                if (_isLeaderboardButtonVisible == value)
                     return;
 
-                _isLoginButtonVisible = value;
+                _isLeaderboardButtonVisible = value;
                 NotifyPropertyChanged(nameof(IsLeaderboardButtonVisible));
             }
         }

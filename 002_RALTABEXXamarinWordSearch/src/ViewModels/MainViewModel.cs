@@ -7,6 +7,7 @@ using RALTABEX.Core.MVVM.Xamarin;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
 using RALTABEX.Core.Xamarin.Consent;
+using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.Services.Interfaces;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -52,7 +53,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
 
         public MainViewModel(IViewModelFactory viewModelFactory, IAdsConsentService adsConsentService, IPreferencesService preferencesService, IPlatformSpecificConfiguration platformSpecificConfiguration)
         {
-            MessagingCenter.Subscribe<MainPageSubviewViewModel>(this, "MainPageIsBusy", async (sender) => { await OnMainPageBusy(sender); });
+            MessagingCenter.Subscribe<MainPageSubviewViewModel>(this, Messages.MainPageIsBusy, async (sender) => { await OnMainPageBusy(sender); });
 
             MainPageSubviewViewModel = viewModelFactory.Create<MainPageSubviewViewModel>();
             MainPageTitleViewModel = viewModelFactory.Create<MainPageTitleViewModel>();
@@ -66,9 +67,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
         private void CheckConsent()
         {
             // is consent already answered by user
-            bool result = _preferencesService.GetTermsAndConditionAcceptance();
-
-            if (!result)
+            if (!_preferencesService.GetTermsAndConditionAcceptance())
             {
                 _adsConsentService.PersonalAdsSelected += AdsConsentService_PersonalAdsSelected;
                 _adsConsentService.NonPersonalAdsSelected += AdsConsentService_NonPersonalAdsSelected;
@@ -81,7 +80,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
             _adsConsentService.PersonalAdsSelected -= AdsConsentService_PersonalAdsSelected;
             _adsConsentService.NonPersonalAdsSelected -= AdsConsentService_NonPersonalAdsSelected;
 
-            Preferences.Set("AdsPersonalizationPreference", false);
+            Preferences.Set(Constants.AdsPersonalizationKey, false);
             _preferencesService.SetTermsAndConditionAcceptance(true);
         }
 
@@ -90,7 +89,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
             _adsConsentService.PersonalAdsSelected -= AdsConsentService_PersonalAdsSelected;
             _adsConsentService.NonPersonalAdsSelected -= AdsConsentService_NonPersonalAdsSelected;
 
-            Preferences.Set("AdsPersonalizationPreference", true);
+            Preferences.Set(Constants.AdsPersonalizationKey, true);
             _preferencesService.SetTermsAndConditionAcceptance(true);
         }
 
@@ -101,7 +100,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
 
             MessagingCenter.Send(this, "PageAppearingEvent");
 
-            CanShowPersonalAds = Preferences.Get("AdsPersonalizationPreference", true);
+            CanShowPersonalAds = Preferences.Get(Constants.AdsPersonalizationKey, true);
         }
 
         private async Task OnMainPageBusy(MainPageSubviewViewModel sender)
@@ -131,8 +130,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
                 if (Equals(_mainPageSubviewViewModel, value))
                     return;
 
-                var result = Set(ref _mainPageSubviewViewModel, value);
-                if (result)
+                if (Set(ref _mainPageSubviewViewModel, value))
                 {
                     if (value != null)
                     {

@@ -1,5 +1,6 @@
 using RALTABEX.Core.MVVM.Commands;
 using RALTABEX.Core.MVVM.Xamarin;
+using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.Enums;
 using RALTABEX.Xamarin.WordSearch.Models;
 using RALTABEX.Xamarin.WordSearch.Services;
@@ -122,8 +123,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
                 if (Equals(_selectedTheme, value))
                     return;
 
-                var result = Set(ref _selectedTheme, value);
-                if (result)
+                if (Set(ref _selectedTheme, value))
                 {
                     _themeService.SetTheme(value.Theme);
                 }
@@ -206,14 +206,14 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
         {
             _adsConsentService.PersonalAdsSelected -= PersonalAdsSelected;
             _adsConsentService.NonPersonalAdsSelected -= NonPersonalAdsSelected;
-            Preferences.Set("AdsPersonalizationPreference", false);
+            Preferences.Set(Constants.AdsPersonalizationKey, false);
         }
 
         private void PersonalAdsSelected(object sender, EventArgs e)
         {
             _adsConsentService.PersonalAdsSelected -= PersonalAdsSelected;
             _adsConsentService.NonPersonalAdsSelected -= NonPersonalAdsSelected;
-            Preferences.Set("AdsPersonalizationPreference", true);
+            Preferences.Set(Constants.AdsPersonalizationKey, true);
         }
 
         private void InitializeThemes()

@@ -51,8 +51,8 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
         private void SwapSelectedWithUnselected(WordListItemViewModel selectedWord)
         {
             var temp = selectedWord.Word;
-            var dextro = WordListItems.IndexOf(selectedWord);
-            for (var i = dextro; i < WordListItems.Count - 1; i++)
+            var selectedIndex = WordListItems.IndexOf(selectedWord);
+            for (var i = selectedIndex; i < WordListItems.Count - 1; i++)
             {
                 var move = WordListItems[i];
                 move.Word = WordListItems[i + 1].Word;

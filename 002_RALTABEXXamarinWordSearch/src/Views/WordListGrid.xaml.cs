@@ -79,12 +79,12 @@ namespace RALTABEX.Xamarin.WordSearch.Views
 
         private static void WordListItemViewSizeChanged(object sender, EventArgs e)
         {
-            var template = (WordListItemView)sender;
+            var itemView = (WordListItemView)sender;
 
-            if (template != null && template.Parent != null && template.Parent is WordListGrid wordListGrid)
+            if (itemView != null && itemView.Parent != null && itemView.Parent is WordListGrid wordListGrid)
             {
                 var wordList = wordListGrid.WordListItems;
-                var newFontSize = GetFontSize(wordList, template.Width, template.Height);
+                var newFontSize = GetFontSize(wordList, itemView.Width, itemView.Height);
 
                 foreach (var item in wordList)
                     item.FontSize = newFontSize;
@@ -95,31 +95,31 @@ namespace RALTABEX.Xamarin.WordSearch.Views
         {
             var longestWordInWordList = GetLongestWord(wordList);
 
-            var lettersContentRation = 0.5;
-            var letterHeightWidthRation = Device.RuntimePlatform == Device.iOS || Device.RuntimePlatform == Device.Android ? 1.2 : 1.3;
+            var lettersContentRatio = 0.5;
+            var letterHeightWidthRatio = Device.RuntimePlatform == Device.iOS || Device.RuntimePlatform == Device.Android ? 1.2 : 1.3;
 
-            var newFontSize = (int)Math.Sqrt(labelWidth * labelHeight / (longestWordInWordList.Length * letterHeightWidthRation * lettersContentRation)) * 0.7;
+            var newFontSize = (int)Math.Sqrt(labelWidth * labelHeight / (longestWordInWordList.Length * letterHeightWidthRatio * lettersContentRatio)) * 0.7;
 
-            using var size = new SKPaint { TextSize = (float)newFontSize, IsAntialias = true, Color = Color.Black.ToSKColor() };
+            using var paint = new SKPaint { TextSize = (float)newFontSize, IsAntialias = true, Color = Color.Black.ToSKColor() };
 
             var textBounds = new SKRect();
 
-            size.MeasureText(longestWordInWordList, ref textBounds);
+            paint.MeasureText(longestWordInWordList, ref textBounds);
 
             while (textBounds.Width >= labelWidth * 0.7 || textBounds.Height >= labelHeight * 0.6)
             {
-                size.TextSize *= 0.95f;
-                size.MeasureText(longestWordInWordList, ref textBounds);
+                paint.TextSize *= 0.95f;
+                paint.MeasureText(longestWordInWordList, ref textBounds);
             }
 
-            return size.TextSize > Constants.MaxFontSize ? Constants.MaxFontSize : size.TextSize;
+            return paint.TextSize > Constants.MaxFontSize ? Constants.MaxFontSize : paint.TextSize;
         }
 
         private static string GetLongestWord(IEnumerable<WordListItemViewModel> wordList)
         {
             if (wordList != null && wordList.Any())
             {
-                using var size = new SKPaint { TextSize = 12, IsAntialias = true, Color = Color.Black.ToSKColor() };
+                using var paint = new SKPaint { TextSize = 12, IsAntialias = true, Color = Color.Black.ToSKColor() };
                 var textBounds = new SKRect();
 
                 var longestWidth = 0.0f;
@@ -127,7 +127,7 @@ namespace RALTABEX.Xamarin.WordSearch.Views
 
                 foreach (var wordListItem in wordList)
                 {
-                    size.MeasureText(wordListItem.Word, ref textBounds);
+                    paint.MeasureText(wordListItem.Word, ref textBounds);
 
                     if (textBounds.Width > longestWidth)
                     {

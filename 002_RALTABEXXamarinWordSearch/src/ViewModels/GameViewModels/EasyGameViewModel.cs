@@ -1,5 +1,6 @@
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
+using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.Enums;
 using RALTABEX.Xamarin.WordSearch.Services;
 using RALTABEX.Xamarin.WordSearch.Services.Interfaces;
@@ -15,7 +16,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels.GameViewModels
         protected override int YSize => 7;
         protected override int NumberOfWords => 9;
 
-        protected override string LeaderboardCode => "YOUR_EASY_LEADERBOARD_ID";
+        protected override string LeaderboardCode => Constants.EasyLeaderboard;
 
         public EasyGameViewModel(IViewModelFactory viewModelFactory, IViewFactory viewFactory, IGameProviderService gameProviderService, IWordsProviderService wordsProviderService, INavigationService navigationService, ILeaderboardService leaderboardService, IDeviceOrientationService deviceOrientationService) : base(viewModelFactory, viewFactory, gameProviderService, wordsProviderService, navigationService, leaderboardService, deviceOrientationService)
         {

@@ -1,5 +1,6 @@
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
+using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.Enums;
 using RALTABEX.Xamarin.WordSearch.Services;
 using RALTABEX.Xamarin.WordSearch.Services.Interfaces;
@@ -15,7 +16,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels.GameViewModels
         protected override int YSize => 11;
         protected override int NumberOfWords => 15;
 
-        protected override string LeaderboardCode => "YOUR_HARD_LEADERBOARD_ID";
+        protected override string LeaderboardCode => Constants.HardLeaderboard;
 
         public HardGameViewModel(IViewModelFactory viewModelFactory, IViewFactory viewFactory, IGameProviderService gameProviderService, IWordsProviderService wordsProviderService, INavigationService navigationService, ILeaderboardService leaderboardService, IDeviceOrientationService deviceOrientationService) : base(viewModelFactory, viewFactory, gameProviderService, wordsProviderService, navigationService, leaderboardService, deviceOrientationService)
         {

@@ -115,12 +115,11 @@ namespace RALTABEX.Xamarin.WordSearch.Controls.Renderers.Implementations
 
 			if (_finishedBoardLines.Any())
 			{
-				var paint = FinishedPathPaint;
-                foreach (var line in _finishedBoardLines)
+				                foreach (var line in _finishedBoardLines)
                 {
 					FinishedPathPaint.StrokeWidth = Constants.PolylineWidth;
 					FinishedPathPaint.Color = line.Color;
-					canvas.DrawPath(line.SKPath, paint);
+					canvas.DrawPath(line.SKPath, FinishedPathPaint);
 				}
 			}
 		}
