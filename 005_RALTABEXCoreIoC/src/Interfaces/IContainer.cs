@@ -36,14 +36,14 @@ namespace RALTABEX.Core.IoC.Interfaces
         void Register(IEnumerable<Type> concreteTypes, LifeCycle lifeCycle);
 
         /// <summary>
-        ///     Registers a specific instance. Instance is always a LifyCycle = Singleton
+        ///     Registers a specific instance. Instance is always a LifeCycle = Singleton
         /// </summary>
         /// <typeparam name="TTypeToResolve">The type to register</typeparam>
         /// <param name="instance">The registered instance.</param>
         void RegisterInstance<TTypeToResolve>(object instance);
 
         /// <summary>
-        ///     Registers a specific instance. Instance is always a LifyCycle = Singleton
+        ///     Registers a specific instance. Instance is always a LifeCycle = Singleton
         /// </summary>
         /// <param name="instance">The instance to register.</param>
         void RegisterInstance(object instance);
