@@ -9,6 +9,7 @@ using RALTABEX.Core.MVVM;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
 using RALTABEX.Core.MVVM.Xamarin;
+using RALTABEX.Core.MVVM.Xamarin.Messages;
 using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.Enums;
 using RALTABEX.Xamarin.WordSearch.InitializationObjects;
@@ -161,7 +162,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels {
 			base.OnPageAppearing();
 
 			IsPause = false;
-			MessagingCenter.Instance.Send(this, "PageAppearingEvent");
+			MessagingCenter.Instance.Send(this, GlobalMessages.PageAppearingEvent);
 			_deviceOrientationService.LockOrientation(_displayOrientation);
 		}
 		protected override void OnScreenOrientationChanged() {

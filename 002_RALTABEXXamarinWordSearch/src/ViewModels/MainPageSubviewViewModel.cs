@@ -5,6 +5,7 @@ using RALTABEX.Core.MVVM;
 using RALTABEX.Core.MVVM.Commands;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
+using RALTABEX.Core.MVVM.Xamarin.Messages;
 using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.InitializationObjects;
 using RALTABEX.Xamarin.WordSearch.Services.Interfaces;
@@ -94,7 +95,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels {
 
 			InitializeCommands();
 
-			MessagingCenter.Instance.Subscribe<MainViewModel>(this, "PageAppearingEvent", (sender) => OnPageAppearing(sender));
+			MessagingCenter.Instance.Subscribe<MainViewModel>(this, GlobalMessages.PageAppearingEvent, (sender) => OnPageAppearing(sender));
 			
 			_viewModelFactory = viewModelFactory ?? throw new ArgumentNullException(nameof(viewModelFactory));
 			_navigationService = navigationService ?? throw new ArgumentNullException(nameof(navigationService));

@@ -4,6 +4,7 @@ using RALTABEX.Core.MVVM.Commands;
 using RALTABEX.Core.MVVM.Xamarin;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
+using RALTABEX.Core.MVVM.Xamarin.Messages;
 using RALTABEX.Xamarin.WordSearch.Services.Interfaces;
 using RALTABEX.Xamarin.WordSearch.Views;
 using System;
@@ -133,7 +134,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
 
             InitializeCommands();
 
-            MessagingCenter.Subscribe<MainViewModel>(this, "PageAppearingEvent", async sender => { await OnPageAppearing(sender); });
+            MessagingCenter.Subscribe<MainViewModel>(this, GlobalMessages.PageAppearingEvent, async sender => { await OnPageAppearing(sender); });
 
             CanUseGoogleServices = _platformSpecificConfiguration.CanUseGoogleServices;
             CanShowShareApp = _platformSpecificConfiguration.CanShowShareApp;

@@ -6,6 +6,7 @@ using RALTABEX.Core.MVVM.Commands;
 using RALTABEX.Core.MVVM.Xamarin;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Navigation;
+using RALTABEX.Core.MVVM.Xamarin.Messages;
 using RALTABEX.Core.Xamarin.Consent;
 using RALTABEX.Xamarin.WordSearch.Configurations;
 using RALTABEX.Xamarin.WordSearch.Services.Interfaces;
@@ -98,7 +99,7 @@ namespace RALTABEX.Xamarin.WordSearch.ViewModels
             base.OnPageAppearing();
             IsBusy = false;
 
-            MessagingCenter.Send(this, "PageAppearingEvent");
+            MessagingCenter.Send(this, GlobalMessages.PageAppearingEvent);
 
             CanShowPersonalAds = Preferences.Get(Constants.AdsPersonalizationKey, true);
         }

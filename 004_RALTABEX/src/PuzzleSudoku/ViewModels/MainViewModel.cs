@@ -2,6 +2,7 @@ using AsyncAwaitBestPractices.MVVM;
 using RALTABEX.Core.MVVM.Xamarin;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
 using RALTABEX.Core.MVVM.Xamarin.Services.Interfaces;
+using RALTABEX.Core.MVVM.Xamarin.Messages;
 using RALTABEX.Core.Xamarin.Ads;
 using RALTABEX.Core.Xamarin.Consent;
 using RALTABEX.PuzzleSudoku.Core.Configurations;
@@ -304,7 +305,7 @@ namespace RALTABEX.PuzzleSudoku.ViewModels
             // Clears the busy state on every appearance, whatever set it.
             IsBusy = false;
 
-            MessagingCenter.Instance.Send(this, "PageAppearingEvent");
+            MessagingCenter.Instance.Send(this, GlobalMessages.PageAppearingEvent);
             await Task.Delay(100);
             // Without Google services, no sign-in is attempted and the button stays hidden. With
             // them, the button shows only if SignInAsync returns true.

@@ -1,5 +1,6 @@
 using System;
 using RALTABEX.Core.MVVM;
+using RALTABEX.Core.MVVM.Xamarin.Messages;
 using RALTABEX.Core.Xamarin.Ads;
 using RALTABEX.Sudoku.Core.Services.Interfaces;
 using RALTABEX.PuzzleSudoku.ViewModels;
@@ -27,7 +28,7 @@ namespace RALTABEX.Sudoku.ViewModels
         public ConditionalAdvertViewModel(IAdsService adsService, IPlatformSpecificConfiguration platformSpecificConfiguration)
         {
             _adsService = adsService ?? throw new ArgumentNullException(nameof(adsService));
-            MessagingCenter.Instance.Subscribe<MainViewModel>(this, "PageAppearingEvent", OnPageAppearing);
+            MessagingCenter.Instance.Subscribe<MainViewModel>(this, GlobalMessages.PageAppearingEvent, OnPageAppearing);
 
             ShowPersonalAds = _adsService.CanShowPersonalAds;
             MainPageAdBannerId = platformSpecificConfiguration.MainPageBannerId;

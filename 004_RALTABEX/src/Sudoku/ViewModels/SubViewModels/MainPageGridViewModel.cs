@@ -2,6 +2,7 @@ using System;
 using System.Windows.Input;
 using RALTABEX.Core.MVVM;
 using RALTABEX.Core.MVVM.Xamarin.Factories;
+using RALTABEX.Core.MVVM.Xamarin.Messages;
 using RALTABEX.PuzzleSudoku.Core.Services.Interfaces;
 using RALTABEX.PuzzleSudoku.ViewModels;
 using RALTABEX.PuzzleSudoku.Views;
@@ -53,7 +54,7 @@ namespace RALTABEX.Sudoku.ViewModels.SubViewModels
             _gameViewModelFactory = gameViewModelFactory ?? throw new ArgumentNullException(nameof(gameViewModelFactory));
 
             InitializeCommands();
-            MessagingCenter.Instance.Subscribe<MainViewModel>(this, "PageAppearingEvent", OnPageAppearing);
+            MessagingCenter.Instance.Subscribe<MainViewModel>(this, GlobalMessages.PageAppearingEvent, OnPageAppearing);
         }
 
         #endregion
