@@ -115,7 +115,7 @@ namespace RALTABEX.Xamarin.WordSearch.Controls.Renderers.Implementations
 
 			if (_finishedBoardLines.Any())
 			{
-				                foreach (var line in _finishedBoardLines)
+                foreach (var line in _finishedBoardLines)
                 {
 					FinishedPathPaint.StrokeWidth = Constants.PolylineWidth;
 					FinishedPathPaint.Color = line.Color;
